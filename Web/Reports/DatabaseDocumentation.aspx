@@ -1,4 +1,4 @@
-<%@ Page Title="" Language="C#" MasterPageFile="~/Report/Reports.master" AutoEventWireup="true" CodeFile="DatabaseDocumentation.aspx.cs" Inherits="Reports_DatabaseDocumentation" EnableViewState="false" %>
+<%@ Page Title="" Language="C#" MasterPageFile="~/Report/Reports.master" AutoEventWireup="true" CodeBehind="DatabaseDocumentation.aspx.cs" Inherits="Reports_DatabaseDocumentation" EnableViewState="false" %>
 
 <asp:Content ID="Content1" ContentPlaceHolderID="HeadContent" runat="Server">
     <title>Database Documentation</title>

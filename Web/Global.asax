@@ -1,0 +1,1 @@
+<%@ Application Language="C#" ClassName="ConsoleApplication" Inherits="ASP.global_asax" %>

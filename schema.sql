@@ -1,0 +1,35 @@
+-- The database of the console and the scanning service (SQL Server), only the tables and
+-- columns that the code reads or writes. The SQL Server stand-in of stubs/ runs it too.
+
+CREATE TABLE tsysConfig (
+    ConfigID int IDENTITY(1,1) PRIMARY KEY,
+    Schemaversion int NOT NULL,
+    adminlogin bit NOT NULL,
+    DoNotShrinkLogFiles bit NOT NULL,
+    MigrateToNetworkDiscovery bit NOT NULL
+);
+INSERT INTO tsysConfig (Schemaversion, adminlogin, DoNotShrinkLogFiles, MigrateToNetworkDiscovery) VALUES (1, 1, 0, 0);
+
+CREATE TABLE tblAssets (
+    AssetID int IDENTITY(1,1) PRIMARY KEY,
+    AssetName nvarchar(150) NOT NULL,
+    Assettype int NOT NULL DEFAULT -1,
+    IPAddress nvarchar(50),
+    Mac nvarchar(50),
+    Domain nvarchar(150),
+    Lastseen datetime
+);
+
+CREATE TABLE tsysLicenses (
+    LicenseID int IDENTITY(1,1) PRIMARY KEY,
+    LicenseType int NOT NULL,
+    ServiceName nvarchar(100) NOT NULL,
+    Amount int NOT NULL,
+    Validto datetime NOT NULL
+);
+
+CREATE TABLE htblagents (
+    agentid int IDENTITY(1,1) PRIMARY KEY,
+    username nvarchar(150) NOT NULL,
+    active bit NOT NULL
+);
