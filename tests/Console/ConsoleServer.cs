@@ -39,8 +39,13 @@ namespace Tests.Console
             client = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false, CookieContainer = new CookieContainer() }) { BaseAddress = new Uri(BaseUrl), Timeout = TimeSpan.FromMinutes(3) };
             for (int i = 0; i < 100; i++)
             {
-                try { client.GetAsync("js/console.js").Result.Dispose(); return; }
-                catch (AggregateException) { Thread.Sleep(200); }
+                try
+                {
+                    using (var response = client.GetAsync("js/console.js").Result)
+                        if (response.StatusCode != HttpStatusCode.BadGateway) return;
+                }
+                catch (AggregateException) { }
+                Thread.Sleep(200);
             }
         }
 
