@@ -33,3 +33,49 @@ CREATE TABLE htblagents (
     username nvarchar(150) NOT NULL,
     active bit NOT NULL
 );
+
+CREATE TABLE tsysPackages (
+    PackageID int IDENTITY(1,1) PRIMARY KEY,
+    PackageName nvarchar(150) NOT NULL
+);
+
+CREATE TABLE tsysPackageSteps (
+    StepID int IDENTITY(1,1) PRIMARY KEY,
+    PackageID int NOT NULL,
+    StepNr int NOT NULL,
+    StepName nvarchar(150) NOT NULL,
+    Command nvarchar(1000)
+);
+
+CREATE TABLE tsysPackageSchedules (
+    ScheduleID int IDENTITY(1,1) PRIMARY KEY,
+    ScheduleName nvarchar(150) NOT NULL,
+    PackageID int NOT NULL,
+    ScheduleTime datetime NOT NULL
+);
+
+CREATE TABLE tsysPackageShares (
+    DefaultPackageShare nvarchar(260),
+    DefaultShareUsername nvarchar(150),
+    DefaultSharePassword nvarchar(500),
+    DefaultShareKeyHash nvarchar(64)
+);
+INSERT INTO tsysPackageShares (DefaultPackageShare) VALUES (NULL);
+
+CREATE TABLE tsysIPLocations (
+    LocationID int IDENTITY(1,1) PRIMARY KEY,
+    IPLocation nvarchar(150) NOT NULL,
+    StartIP nvarchar(50) NOT NULL,
+    EndIP nvarchar(50) NOT NULL,
+    PackageShare nvarchar(260),
+    ShareUsername nvarchar(150),
+    SharePassword nvarchar(500),
+    ShareKeyHash nvarchar(64)
+);
+
+CREATE TABLE tsysASServers (
+    Servername nvarchar(150) NOT NULL PRIMARY KEY,
+    MaxDeploymentThreads int NOT NULL
+);
+
+ALTER TABLE tsysConfig ADD DeploymentRunMode int;

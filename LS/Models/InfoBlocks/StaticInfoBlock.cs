@@ -24,5 +24,8 @@ namespace LS.Models.InfoBlocks
 
         public static readonly StaticInfoBlock EscapeCharacters = new StaticInfoBlock(1, "Escape characters",
             "In an action path, put a value between curly brackets to have it replaced by the asset's field of that name.");
+
+        public static readonly StaticInfoBlock IpLocations = new StaticInfoBlock(21, "IP address range locations",
+            "A package is copied from the share of the IP address range location that the target asset is in; assets outside every range use the default package share.");
     }
 }

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="DeploymentSchedules.aspx.cs" MasterPageFile="Deployment.master" Inherits="deployment_DeploymentSchedules" ResponseEncoding="utf-8" EnableViewState="false" EnableEventValidation="false" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="DeploymentSchedules.aspx.cs" MasterPageFile="Deployment.master" Inherits="deployment_DeploymentSchedules" ResponseEncoding="utf-8" EnableViewState="false" EnableEventValidation="false" %>
 
 <asp:Content ID="HeadContent" ContentPlaceHolderID="HeadContent" runat="server">
     <title>Deployment | Schedules</title>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="Default.aspx.cs" Inherits="Deployment_Default" MasterPageFile="Deployment.master" Title="" ResponseEncoding="utf-8" EnableViewState="false" EnableEventValidation="false" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Default.aspx.cs" Inherits="Deployment_Default" MasterPageFile="Deployment.master" Title="" ResponseEncoding="utf-8" EnableViewState="false" EnableEventValidation="false" %>
 
 <asp:Content ID="HeadContent" ContentPlaceHolderID="HeadContent" runat="server">    
     <title>Deployment | Install Packages</title>
@@ -36,7 +36,7 @@
                 <% } %>
             </div>
             <div class="rightBlock">
-                <% if(!CF.DeploymentActions.IsShareFilledIn()) { %>
+                <% if(!LS.CF.DeploymentActions.IsShareFilledIn()) { %>
                     <span style="float: left">
                         <img src="<%=General.PathPrefix()%>images/warning.gif" style="float: left; margin-left: 40px; margin-top: 5px;"/>
                         <h3 class="rred" style="display: inline-block; margin: 0px 0px 5px 0px; position: relative;">Provide an account with read-execute rights only on the shared folder. Using an administrator account is<br/>a severe security risk! This password will be accessible to all users. Click <a href="<%=General.PathPrefix()%>deployment/packageshares.aspx">here</a> to enter the details.</h3>      
