@@ -33,3 +33,51 @@ CREATE TABLE htblagents (
     username nvarchar(150) NOT NULL,
     active bit NOT NULL
 );
+
+-- The time each scanning section last scanned an asset; the scanning service writes it.
+CREATE TABLE tsysAssetScanTimes (
+    AssetID int NOT NULL,
+    Section nvarchar(100) NOT NULL,
+    ScanTime datetime NOT NULL,
+    PRIMARY KEY (AssetID, Section)
+);
+
+CREATE TABLE tsysAssetTypes (
+    AssetType int PRIMARY KEY,
+    AssetTypename nvarchar(100) NOT NULL
+);
+
+CREATE TABLE htbltickets (
+    ticketid int IDENTITY(1,1) PRIMARY KEY,
+    subject nvarchar(250) NOT NULL,
+    state nvarchar(50) NOT NULL,
+    subtype int NOT NULL DEFAULT 0
+);
+
+CREATE TABLE htblnotes (
+    noteid int IDENTITY(1,1) PRIMARY KEY,
+    ticketid int NOT NULL,
+    username nvarchar(150) NOT NULL,
+    note nvarchar(4000) NOT NULL,
+    isinternal bit NOT NULL DEFAULT 0,
+    added datetime NOT NULL
+);
+
+CREATE TABLE tblSoftwareUni (
+    SoftID int IDENTITY(1,1) PRIMARY KEY,
+    softwareName nvarchar(300) NOT NULL
+);
+
+CREATE TABLE tblSoftware (
+    SoftwareID int IDENTITY(1,1) PRIMARY KEY,
+    AssetID int NOT NULL,
+    SoftID int NOT NULL
+);
+
+-- Software licences: the seats bought for one software.
+CREATE TABLE tblLicenses (
+    LicenseID int IDENTITY(1,1) PRIMARY KEY,
+    LicenseName nvarchar(150) NOT NULL,
+    SoftID int NOT NULL,
+    Seats int NOT NULL
+);
