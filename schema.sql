@@ -33,3 +33,49 @@ CREATE TABLE htblagents (
     username nvarchar(150) NOT NULL,
     active bit NOT NULL
 );
+
+CREATE TABLE Tsys_custom_filescanning (
+    Id int IDENTITY(1,1) PRIMARY KEY,
+    FilePath nvarchar(300) NOT NULL,
+    Enabled int NOT NULL DEFAULT 1
+);
+
+CREATE TABLE Tsys_registry (
+    RegID int IDENTITY(1,1) PRIMARY KEY,
+    Rootkey nvarchar(50) NOT NULL,
+    RegPath nvarchar(300) NOT NULL,
+    Regvalue nvarchar(150),
+    Enabled int NOT NULL DEFAULT 1
+);
+
+CREATE TABLE tsysASServers (
+    Servername nvarchar(150) NOT NULL PRIMARY KEY,
+    AssetRadarEnabled bit NOT NULL DEFAULT 0,
+    AssetRadarRange nvarchar(300)
+);
+
+CREATE TABLE tsysCredentials (
+    CredID int IDENTITY(1,1) PRIMARY KEY,
+    CredName nvarchar(150) NOT NULL,
+    CredType nvarchar(50),
+    Username nvarchar(150)
+);
+
+CREATE TABLE tsysCredentialMappings (
+    MappingID int IDENTITY(1,1) PRIMARY KEY,
+    CredID int NOT NULL,
+    Target nvarchar(300) NOT NULL
+);
+
+CREATE TABLE tsysCustomOids (
+    CustomOidID int IDENTITY(1,1) PRIMARY KEY,
+    Name nvarchar(150) NOT NULL,
+    Oid nvarchar(300) NOT NULL,
+    Enabled bit NOT NULL
+);
+
+CREATE TABLE tsysCustomOidTargets (
+    TargetID int IDENTITY(1,1) PRIMARY KEY,
+    CustomOidID int NOT NULL,
+    Target nvarchar(150) NOT NULL
+);

@@ -16,6 +16,17 @@ namespace LS
             var version = typeof(General).Assembly.GetName().Version;
             return version.ToString(withBuild ? 4 : 3);
         }
+
+        /// <summary>
+        /// The amounts beside the scanning section's links, each counted from the tables behind
+        /// the link: AssetRadar servers, scanning credentials, custom file and registry scans.
+        /// </summary>
+        public static int[] GetReportAmounts()
+        {
+            var row = DB.ExecuteDataset("SELECT (SELECT COUNT(*) FROM tsysASServers), (SELECT COUNT(*) FROM tsysCredentials), " +
+                "(SELECT COUNT(*) FROM Tsys_custom_filescanning) + (SELECT COUNT(*) FROM Tsys_registry)").Rows[0];
+            return new[] { System.Convert.ToInt32(row[0]), System.Convert.ToInt32(row[1]), System.Convert.ToInt32(row[2]) };
+        }
     }
 
     /// <summary>Translation of the console's texts; no translations are loaded, so a text stays as it is.</summary>

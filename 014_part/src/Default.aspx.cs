@@ -8,6 +8,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Web.Services;
 using LS;
+using Enums = LS.Enums;
 using System.Web.Hosting;
 
 public partial class Scanning_CustomScanning_Default : Page

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/Scanning/Scanning.master" AutoEventWireup="true" CodeFile="Default.aspx.cs" Inherits="Scanning_CustomScanning_Default" %>
+<%@ Page Language="C#" MasterPageFile="~/Scanning/Scanning.master" AutoEventWireup="true" CodeBehind="Default.aspx.cs" Inherits="Scanning_CustomScanning_Default" %>
 
 <asp:Content ID="Content1" ContentPlaceHolderID="HeadContent" Runat="Server">
     <%
@@ -81,9 +81,9 @@
             }
             else {
                 var ele = clickelement.parent().find('.filereport');
-                <% if (Type == Enums.CustomScanningType.Windows) {%>
+                <% if (Type == LS.Enums.CustomScanningType.Windows) {%>
                         ele.attr('href', '<%= LS.General.PathPrefix() %>Report/report.aspx?det=web50singlefilereport&@name=' + encodeURIComponent(ele.parent().prev().html().replace("%windir%", "%").replace("%programfiles%", "%").replace("%programfiles(x86)%", "%")) + '&title=Scan%20for%20file:%20' + encodeURIComponent(ele.parent().prev().html()));
-                    <% } else if (Type == Enums.CustomScanningType.Linux) {%>
+                    <% } else if (Type == LS.Enums.CustomScanningType.Linux) {%>
                         ele.attr('href', '<%= LS.General.PathPrefix() %>Report/report.aspx?det=web50hwlinuxFileInfoReport&@name=' + encodeURIComponent(ele.parent().prev().html()) + '&title=Scan%20for%20file:%20' + encodeURIComponent(ele.parent().prev().html()));
 
                     <% }%>
@@ -155,13 +155,13 @@
                                   Selected = (string.IsNullOrEmpty(Request["type"]) ? "Windows" : Request["type"]),
                                   CustomStyle = "float: left;",
                                   Names = new List<string>{"Windows", "Linux"},
-                                  Links = new List<string> {LS.General.PathPrefix() +"Scanning/CustomScanning/default.aspx?type="+Enums.CustomScanningType.Windows, LS.General.PathPrefix() +"Scanning/CustomScanning/default.aspx?type="+Enums.CustomScanningType.Linux },
+                                  Links = new List<string> {LS.General.PathPrefix() +"Scanning/CustomScanning/default.aspx?type="+LS.Enums.CustomScanningType.Windows, LS.General.PathPrefix() +"Scanning/CustomScanning/default.aspx?type="+LS.Enums.CustomScanningType.Linux },
                                   Icons = new List<string>{"Windows16.png", "linux16.png"}}
     %>
 
     <br />
     <br class="clearifx"/>
-    <%if (Type == Enums.CustomScanningType.Windows) { %>
+    <%if (Type == LS.Enums.CustomScanningType.Windows) { %>
     <%= new LsConfigBarControl {Title="File Scanning", OnlineHelp = "https://docs.example/custom-file-scanning"}%>
     <div class="config">
     <div id="ScanServerBlock">
@@ -195,7 +195,7 @@
                                 <td><input title="Enabled" type="checkbox" <%=ConvertChecked(row["Enabled"].ToString()) %> <%=(MigrateToNetworkDiscovery) ? "disabled=\"disabled\"":string.Empty %>/></td>
                                 <td class="<%= (MigrateToNetworkDiscovery) ? "lock" : "required" %>"  axis="Searchfile"><%= Server.HtmlEncode(row["Searchfile"].ToString())%></td>
                                 <td class="lock"><a class="filereport" href="<%= LS.General.PathPrefix()%>Report/report.aspx?det=web50singlefilereport&amp;@name=<%= Server.HtmlEncode(Server.UrlEncode(row["decodedname"].ToString()))%>&amp;title=Scan%20for%20file:%20<%=Server.HtmlEncode(Server.UrlEncode(row["Searchfile"].ToString()))%>">Report</a></td>
-                                <td class="dummy" axis="VersionID"><%=Server.HtmlEncode(row["VersionID"].ToString())%></td>
+                                <td class="dummy" axis="VersionID"><%=Server.HtmlEncode(row["Id"].ToString())%></td>
                                 <td style="text-align: center;"><a href="#" rel="delTsysfiles" class="table-action-deletelink">
                                     <img src="<%= LS.General.PathPrefix()%>images/delete16.png" alt=""/>
                                 </a></td>
@@ -287,7 +287,7 @@
         </div>
     </div>
     <%} %>
-    <%if (Type == Enums.CustomScanningType.Linux) { %>
+    <%if (Type == LS.Enums.CustomScanningType.Linux) { %>
         <%= new LsConfigBarControl {Title="File and directory scanning", OnlineHelp = "https://docs.example/custom-file-scanning"}%>
         <div class="config">
         <div id="ScanServerBlock">
