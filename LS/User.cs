@@ -34,9 +34,9 @@ namespace LS
         {
             var identity = HttpContext.Current?.User?.Identity;
             if (identity == null || !identity.IsAuthenticated)
-                return new User { Domain = "..", Name = "Unauthenticated", IsBuiltInAdmin = true };
+                return Seen(new User { Domain = "..", Name = "Unauthenticated", IsBuiltInAdmin = true });
             var parts = identity.Name.Split('\\');
-            return new User { Domain = parts.Length > 1 ? parts[0] : "", Name = parts[parts.Length - 1] };
+            return Seen(new User { Domain = parts.Length > 1 ? parts[0] : "", Name = parts[parts.Length - 1] });
         }
 
         public bool IsInRole(Permission permission) => IsBuiltInAdmin && (bool)DB.ExecuteScalar("SELECT adminlogin FROM tsysConfig");
@@ -52,5 +52,14 @@ namespace LS
         }
 
         private static void AccessDenied() => HttpContext.Current.Response.Redirect(General.PathPrefix() + "AccessDenied.aspx");
+
+        /// <summary>Keeps the user of the session among the application's logged-on users (Application["sessions"]).</summary>
+        private static User Seen(User user)
+        {
+            var context = HttpContext.Current;
+            if (context?.Session != null && context.Application["sessions"] is System.Collections.Generic.Dictionary<string, Models.WebUser> sessions)
+                lock (sessions) sessions[context.Session.SessionID] = new Models.WebUser(user, context.Request.UserHostAddress);
+            return user;
+        }
     }
 }

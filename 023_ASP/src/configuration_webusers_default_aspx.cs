@@ -276,7 +276,7 @@ namespace ASP {
                 if (file == "") {
                     continue;
                 }
-                string[] parts = file.Split('\\');
+                string[] parts = file.Split('\\', '/');
                 string fileName = parts[parts.Length - 1];
                 __w.Write("\n                    <option value=\"");
                 __w.Write(fileName);

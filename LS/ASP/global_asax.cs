@@ -14,11 +14,18 @@ namespace ASP
             Application["IsSqlServer"] = true;
             Application["connectionstring"] = DB.ConnectionString;
             Application["CredentialEncryption"] = new CredentialEncryption();
+            Application["sessions"] = new System.Collections.Generic.Dictionary<string, LS.Models.WebUser>();
         }
 
         protected void Session_Start(object sender, EventArgs e)
         {
             Session["hdlicensestatus"] = ((License)CacheController.GetFromCache(CacheItem.License)).Status;
+        }
+
+        protected void Session_End(object sender, EventArgs e)
+        {
+            var sessions = (System.Collections.Generic.Dictionary<string, LS.Models.WebUser>)Application["sessions"];
+            lock (sessions) sessions.Remove(Session.SessionID);
         }
     }
 }

@@ -1,4 +1,4 @@
-<%@ Page Title="" Language="C#" MasterPageFile="~/configuration/Config.master" AutoEventWireup="true" CodeFile="HelpdeskApi.aspx.cs" ResponseEncoding="UTF-8" Inherits="configuration_Api_HelpdeskApi" EnableViewState="false" EnableEventValidation="false"%>
+<%@ Page Title="" Language="C#" MasterPageFile="~/configuration/Config.master" AutoEventWireup="true" CodeBehind="HelpdeskApi.aspx.cs" ResponseEncoding="UTF-8" Inherits="configuration_Api_HelpdeskApi" EnableViewState="false" EnableEventValidation="false"%>
 
 <asp:Content ID="Content3" ContentPlaceHolderID="HeadContent" runat="Server">
     <title>Helpdesk API | Configuration</title>
