@@ -6,7 +6,12 @@ CREATE TABLE tsysConfig (
     Schemaversion int NOT NULL,
     adminlogin bit NOT NULL,
     DoNotShrinkLogFiles bit NOT NULL,
-    MigrateToNetworkDiscovery bit NOT NULL
+    MigrateToNetworkDiscovery bit NOT NULL,
+    Actionpath nvarchar(400) NOT NULL DEFAULT '',
+    wolport int NOT NULL DEFAULT 9,
+    Qrcodehostname nvarchar(400) NOT NULL DEFAULT '',
+    AllowsAdvancedMetrics bit NOT NULL DEFAULT 0,
+    MetricsScanServer nvarchar(150)
 );
 INSERT INTO tsysConfig (Schemaversion, adminlogin, DoNotShrinkLogFiles, MigrateToNetworkDiscovery) VALUES (1, 1, 0, 0);
 
@@ -32,4 +37,70 @@ CREATE TABLE htblagents (
     agentid int IDENTITY(1,1) PRIMARY KEY,
     username nvarchar(150) NOT NULL,
     active bit NOT NULL
+);
+
+-- Asset pages, asset mapping and privacy options (configuration).
+CREATE TABLE tsysStates (
+    State int PRIMARY KEY,
+    Statename nvarchar(100) NOT NULL,
+    CloudId int
+);
+INSERT INTO tsysStates (State, Statename) VALUES (1, 'Active'), (2, 'Non-active'), (3, 'Broken'), (4, 'Stolen'), (5, 'Sold'), (6, 'Stock'), (7, 'Backup');
+
+CREATE TABLE tsysactions (
+    ActionID int IDENTITY(1,1) PRIMARY KEY,
+    Description nvarchar(200) NOT NULL,
+    Action nvarchar(1000) NOT NULL,
+    Icon nvarchar(200) NOT NULL,
+    Sortorder int NOT NULL,
+    enabled bit NOT NULL,
+    confirmation bit NOT NULL,
+    advanced bit NOT NULL,
+    ishyperlink bit NOT NULL
+);
+
+CREATE TABLE tsysCustomFieldTypes (
+    typeid int PRIMARY KEY,
+    typename nvarchar(50) NOT NULL
+);
+INSERT INTO tsysCustomFieldTypes (typeid, typename) VALUES (0, 'Text'), (1, 'Number'), (2, 'Date'), (3, 'Hyperlink'), (4, 'Drop-down list'), (5, 'Multiple choice');
+
+CREATE TABLE tsysCustomNames (
+    CustomID int IDENTITY(1,1) PRIMARY KEY,
+    Customname nvarchar(50) NOT NULL,
+    Displayname nvarchar(100) NOT NULL,
+    Info nvarchar(500) NOT NULL DEFAULT '',
+    Type int NOT NULL DEFAULT 0,
+    [Values] nvarchar(2000) NOT NULL DEFAULT ''
+);
+
+CREATE TABLE tsysassetlinks (
+    Vendor nvarchar(150) PRIMARY KEY,
+    Assetlink nvarchar(1000) NOT NULL
+);
+
+CREATE TABLE tsysAssetTypes (
+    AssetType int PRIMARY KEY,
+    AssetTypename nvarchar(100) NOT NULL,
+    AssetTypeIcon10 nvarchar(100) NOT NULL,
+    AssetTypeIcon16 nvarchar(100) NOT NULL,
+    AssetTypeIcon48 nvarchar(100) NOT NULL,
+    CloudId int
+);
+
+CREATE TABLE tsysCloudConfiguration (
+    CloudConfigID int IDENTITY(1,1) PRIMARY KEY,
+    SiteId nvarchar(100) NOT NULL
+);
+
+CREATE TABLE tsysASServers (
+    Servername nvarchar(150) PRIMARY KEY
+);
+
+CREATE TABLE tsysMetrics (
+    MetricID int IDENTITY(1,1) PRIMARY KEY,
+    Title nvarchar(200) NOT NULL,
+    Description nvarchar(1000),
+    Data nvarchar(4000),
+    SentDate datetime
 );

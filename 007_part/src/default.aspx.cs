@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Web;
 using System.Web.UI;
 using LS;
+using CF = LS.CF;
 using LS.Models;
 
 public partial class configuration_PrivacyOptions_Default : NoViewStatePage

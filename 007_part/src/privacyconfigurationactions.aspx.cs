@@ -4,6 +4,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using LS;
+using CF = LS.CF;
 using LS.Enums;
 using LS.Models;
 

@@ -24,5 +24,8 @@ namespace LS.Models.InfoBlocks
 
         public static readonly StaticInfoBlock EscapeCharacters = new StaticInfoBlock(1, "Escape characters",
             "In an action path, put a value between curly brackets to have it replaced by the asset's field of that name.");
+
+        public static readonly StaticInfoBlock OtAssets = new StaticInfoBlock(19, "OT assets",
+            "Link this installation with the cloud to have operational technology assets, such as industrial controllers, recognized and mapped to their asset types.");
     }
 }

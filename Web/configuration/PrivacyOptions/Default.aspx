@@ -1,4 +1,4 @@
-<%@ Page Language="C#" Title="" MasterPageFile="~/Configuration/Config.master" AutoEventWireup="true" CodeFile="Default.aspx.cs" Inherits="configuration_PrivacyOptions_Default" EnableViewState="false" %>
+<%@ Page Language="C#" Title="" MasterPageFile="~/Configuration/Config.master" AutoEventWireup="true" CodeBehind="Default.aspx.cs" Inherits="configuration_PrivacyOptions_Default" EnableViewState="false" %>
 
 <%@ Register TagPrefix="ls" Namespace="LS.CustomControls" Assembly="Ralvorix" %>
 
