@@ -73,6 +73,7 @@ CREATE TABLE tsysCustomNames (
     Type int NOT NULL DEFAULT 0,
     [Values] nvarchar(2000) NOT NULL DEFAULT ''
 );
+INSERT INTO tsysCustomNames (Customname, Displayname) VALUES ('Custom1', 'Custom1'), ('Custom2', 'Custom2'), ('Custom3', 'Custom3'), ('Custom4', 'Custom4'), ('Custom5', 'Custom5'), ('Custom6', 'Custom6'), ('Custom7', 'Custom7'), ('Custom8', 'Custom8'), ('Custom9', 'Custom9'), ('Custom10', 'Custom10'), ('Custom11', 'Custom11'), ('Custom12', 'Custom12'), ('Custom13', 'Custom13'), ('Custom14', 'Custom14'), ('Custom15', 'Custom15'), ('Custom16', 'Custom16'), ('Custom17', 'Custom17'), ('Custom18', 'Custom18'), ('Custom19', 'Custom19'), ('Custom20', 'Custom20');
 
 CREATE TABLE tsysassetlinks (
     Vendor nvarchar(150) PRIMARY KEY,

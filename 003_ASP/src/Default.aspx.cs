@@ -4,7 +4,8 @@ using System.Data;
 using System.IO;
 using System.Web;
 
-public partial class Configuration_AssetPages_Default : LS.NoViewStatePage
+// The session keeps the ConfigTableSecret that the page writes into its tables.
+public partial class Configuration_AssetPages_Default : LS.NoViewStatePage, System.Web.SessionState.IRequiresSessionState
 {
     public DataTable Tsysconfig;
     public DataTable DsStates;
