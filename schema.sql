@@ -90,12 +90,12 @@ CREATE TABLE tsysAssetTypes (
 );
 
 CREATE TABLE tsysCloudConfiguration (
-    CloudConfigID int IDENTITY(1,1) PRIMARY KEY,
-    SiteId nvarchar(100) NOT NULL
+    CloudConfigurationID int IDENTITY(1,1) PRIMARY KEY,
+    SiteName nvarchar(150) NOT NULL
 );
 
 CREATE TABLE tsysASServers (
-    Servername nvarchar(150) PRIMARY KEY
+    Servername nvarchar(150) NOT NULL PRIMARY KEY
 );
 
 CREATE TABLE tsysMetrics (

@@ -76,7 +76,7 @@ namespace Tests.Console
         [Fact]
         public void AssetMappingLocksTypesAndDeletesOnlyCustomTypesNotInTheCloud()
         {
-            console.Sql("INSERT INTO tsysAssetTypes VALUES (-1, 'Windows', 'w10.png', 'w16.png', 'w48.png', NULL), (7, 'Printer', 'p10.png', 'p16.png', 'p48.png', NULL), " +
+            console.Sql("INSERT INTO tsysAssetTypes (AssetType, AssetTypename, AssetTypeIcon10, AssetTypeIcon16, AssetTypeIcon48, CloudId) VALUES (-1, 'Windows', 'w10.png', 'w16.png', 'w48.png', NULL), (7, 'Printer', 'p10.png', 'p16.png', 'p48.png', NULL), " +
                         "(950, 'Robot', 'r10.png', 'r16.png', 'r48.png', NULL), (951, 'Controller', 'c10.png', 'c16.png', 'c48.png', 3)");
             var page = console.Page("configuration/AssetMapping/Default.aspx");
             Assert.Contains("<b>OT assets</b>", page);
@@ -86,7 +86,7 @@ namespace Tests.Console
             Assert.Equal(2 + 1, page.Split(new[] { "rel=\"removeassettype\"" }, System.StringSplitOptions.None).Length); // 950 and the template row
             Assert.Contains("<td axis=\"AssetTypeIcon16\" class=\"changeingimg\">r16.png</td>\r\n        <td axis=\"AssetTypeIcon48\" >r48.png</td>\r\n        <td style=\"text-align: center;\" class=\"lock\">\r\n            \r\n            <a href=", page);
 
-            console.Sql("INSERT INTO tsysCloudConfiguration (SiteId) VALUES ('site')");
+            console.Sql("INSERT INTO tsysCloudConfiguration (SiteName) VALUES ('site')");
             try { Assert.DoesNotContain("<b>OT assets</b>", console.Page("configuration/AssetMapping/Default.aspx")); }
             finally { console.Sql("DELETE FROM tsysCloudConfiguration"); }
         }
