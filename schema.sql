@@ -6,7 +6,16 @@ CREATE TABLE tsysConfig (
     Schemaversion int NOT NULL,
     adminlogin bit NOT NULL,
     DoNotShrinkLogFiles bit NOT NULL,
-    MigrateToNetworkDiscovery bit NOT NULL
+    MigrateToNetworkDiscovery bit NOT NULL,
+    Actionpath nvarchar(400) NOT NULL DEFAULT '',
+    wolport int NOT NULL DEFAULT 9,
+    Qrcodehostname nvarchar(400) NOT NULL DEFAULT '',
+    AllowsAdvancedMetrics bit NOT NULL DEFAULT 0,
+    MetricsScanServer nvarchar(150),
+    DeploymentRunMode int,
+    ForceHttps bit NOT NULL DEFAULT 0,
+    showbanner bit NOT NULL DEFAULT 0,
+    banner nvarchar(260) NOT NULL DEFAULT ''
 );
 INSERT INTO tsysConfig (Schemaversion, adminlogin, DoNotShrinkLogFiles, MigrateToNetworkDiscovery) VALUES (1, 1, 0, 0);
 
@@ -80,72 +89,12 @@ CREATE TABLE tsysASServers (
     AssetRadarRange nvarchar(300)
 );
 
-ALTER TABLE tsysConfig ADD DeploymentRunMode int;
-
 -- The time each scanning section last scanned an asset; the scanning service writes it.
 CREATE TABLE tsysAssetScanTimes (
     AssetID int NOT NULL,
     Section nvarchar(100) NOT NULL,
     ScanTime datetime NOT NULL,
     PRIMARY KEY (AssetID, Section)
-);
-
--- Website access (configuration/WebUsers)
-ALTER TABLE tsysConfig ADD ForceHttps bit NOT NULL DEFAULT 0;
-ALTER TABLE tsysConfig ADD showbanner bit NOT NULL DEFAULT 0;
-ALTER TABLE tsysConfig ADD banner nvarchar(260) NOT NULL DEFAULT '';
-
-CREATE TABLE tsysLoginLayout (
-    LoginLayoutID int IDENTITY(1,1) PRIMARY KEY,
-    showloginheader bit NOT NULL,
-    loginlogo nvarchar(260) NOT NULL,
-    loginheaderheight int NOT NULL,
-    loginheaderimg nvarchar(260) NOT NULL,
-    loginheadercolor nvarchar(20) NOT NULL,
-    showloginfooter bit NOT NULL,
-    loginfootertext nvarchar(500) NOT NULL,
-    loginfootertextcolor nvarchar(20) NOT NULL,
-    loginfooterheight int NOT NULL,
-    loginfooterimg nvarchar(260) NOT NULL,
-    loginfootercolor nvarchar(20) NOT NULL,
-    showloginmessage bit NOT NULL,
-    loginmessage nvarchar(4000) NOT NULL,
-    loginmessagecolor nvarchar(20) NOT NULL,
-    loginmessageposition int NOT NULL
-);
-INSERT INTO tsysLoginLayout (showloginheader, loginlogo, loginheaderheight, loginheaderimg, loginheadercolor, showloginfooter, loginfootertext, loginfootertextcolor, loginfooterheight, loginfooterimg, loginfootercolor, showloginmessage, loginmessage, loginmessagecolor, loginmessageposition)
-VALUES (1, '', 35, '', '#FFFFFF', 0, '', '#000000', 35, '', '#FFFFFF', 0, '', '#000000', 1);
-
-CREATE TABLE tsysCloudConfiguration (
-    CloudConfigurationID int IDENTITY(1,1) PRIMARY KEY,
-    SiteName nvarchar(150) NOT NULL
-);
-
-CREATE TABLE tsysWebsiteAccessGroups (
-    GroupID int IDENTITY(1,1) PRIMARY KEY,
-    GroupName nvarchar(300) NOT NULL,
-    WebsiteAccess bit NOT NULL
-);
-
--- Help desk API keys and mailboxes
-CREATE TABLE htblapikeys (
-    keyid int IDENTITY(1,1) PRIMARY KEY,
-    description nvarchar(150) NOT NULL,
-    [key] nvarchar(100) NOT NULL
-);
-
-CREATE TABLE htblmailboxes (
-    mailboxid int IDENTITY(1,1) PRIMARY KEY,
-    email nvarchar(300) NOT NULL,
-    server nvarchar(300) NOT NULL,
-    port int NOT NULL,
-    username nvarchar(300) NOT NULL
-);
-
--- Asset groups
-CREATE TABLE tsysAssetTypes (
-    AssetType int PRIMARY KEY,
-    AssetTypename nvarchar(100) NOT NULL
 );
 
 CREATE TABLE htbltickets (
@@ -221,6 +170,115 @@ CREATE TABLE tsysCustomOidTargets (
     TargetID int IDENTITY(1,1) PRIMARY KEY,
     CustomOidID int NOT NULL,
     Target nvarchar(150) NOT NULL
+);
+
+-- Asset pages, asset mapping and privacy options (configuration).
+CREATE TABLE tsysStates (
+    State int PRIMARY KEY,
+    Statename nvarchar(100) NOT NULL,
+    CloudId int
+);
+INSERT INTO tsysStates (State, Statename) VALUES (1, 'Active'), (2, 'Non-active'), (3, 'Broken'), (4, 'Stolen'), (5, 'Sold'), (6, 'Stock'), (7, 'Backup');
+
+CREATE TABLE tsysactions (
+    ActionID int IDENTITY(1,1) PRIMARY KEY,
+    Description nvarchar(200) NOT NULL,
+    Action nvarchar(1000) NOT NULL,
+    Icon nvarchar(200) NOT NULL,
+    Sortorder int NOT NULL,
+    enabled bit NOT NULL,
+    confirmation bit NOT NULL,
+    advanced bit NOT NULL,
+    ishyperlink bit NOT NULL
+);
+
+CREATE TABLE tsysCustomFieldTypes (
+    typeid int PRIMARY KEY,
+    typename nvarchar(50) NOT NULL
+);
+INSERT INTO tsysCustomFieldTypes (typeid, typename) VALUES (0, 'Text'), (1, 'Number'), (2, 'Date'), (3, 'Hyperlink'), (4, 'Drop-down list'), (5, 'Multiple choice');
+
+CREATE TABLE tsysCustomNames (
+    CustomID int IDENTITY(1,1) PRIMARY KEY,
+    Customname nvarchar(50) NOT NULL,
+    Displayname nvarchar(100) NOT NULL,
+    Info nvarchar(500) NOT NULL DEFAULT '',
+    Type int NOT NULL DEFAULT 0,
+    [Values] nvarchar(2000) NOT NULL DEFAULT ''
+);
+INSERT INTO tsysCustomNames (Customname, Displayname) VALUES ('Custom1', 'Custom1'), ('Custom2', 'Custom2'), ('Custom3', 'Custom3'), ('Custom4', 'Custom4'), ('Custom5', 'Custom5'), ('Custom6', 'Custom6'), ('Custom7', 'Custom7'), ('Custom8', 'Custom8'), ('Custom9', 'Custom9'), ('Custom10', 'Custom10'), ('Custom11', 'Custom11'), ('Custom12', 'Custom12'), ('Custom13', 'Custom13'), ('Custom14', 'Custom14'), ('Custom15', 'Custom15'), ('Custom16', 'Custom16'), ('Custom17', 'Custom17'), ('Custom18', 'Custom18'), ('Custom19', 'Custom19'), ('Custom20', 'Custom20');
+
+CREATE TABLE tsysassetlinks (
+    Vendor nvarchar(150) PRIMARY KEY,
+    Assetlink nvarchar(1000) NOT NULL
+);
+
+CREATE TABLE tsysAssetTypes (
+    AssetType int PRIMARY KEY,
+    AssetTypename nvarchar(100) NOT NULL,
+    AssetTypeIcon10 nvarchar(100) NOT NULL DEFAULT '',
+    AssetTypeIcon16 nvarchar(100) NOT NULL DEFAULT '',
+    AssetTypeIcon48 nvarchar(100) NOT NULL DEFAULT '',
+    CloudId int
+);
+
+CREATE TABLE tsysCloudConfiguration (
+    CloudConfigurationID int IDENTITY(1,1) PRIMARY KEY,
+    SiteName nvarchar(150) NOT NULL
+);
+
+CREATE TABLE tsysMetrics (
+    MetricID int IDENTITY(1,1) PRIMARY KEY,
+    Title nvarchar(200) NOT NULL,
+    Description nvarchar(1000),
+    Data nvarchar(4000),
+    SentDate datetime
+);
+
+-- Website access (configuration/WebUsers)
+CREATE TABLE tsysLoginLayout (
+    LoginLayoutID int IDENTITY(1,1) PRIMARY KEY,
+    showloginheader bit NOT NULL,
+    loginlogo nvarchar(260) NOT NULL,
+    loginheaderheight int NOT NULL,
+    loginheaderimg nvarchar(260) NOT NULL,
+    loginheadercolor nvarchar(20) NOT NULL,
+    showloginfooter bit NOT NULL,
+    loginfootertext nvarchar(500) NOT NULL,
+    loginfootertextcolor nvarchar(20) NOT NULL,
+    loginfooterheight int NOT NULL,
+    loginfooterimg nvarchar(260) NOT NULL,
+    loginfootercolor nvarchar(20) NOT NULL,
+    showloginmessage bit NOT NULL,
+    loginmessage nvarchar(4000) NOT NULL,
+    loginmessagecolor nvarchar(20) NOT NULL,
+    loginmessageposition int NOT NULL
+);
+INSERT INTO tsysLoginLayout (showloginheader, loginlogo, loginheaderheight, loginheaderimg, loginheadercolor, showloginfooter, loginfootertext, loginfootertextcolor, loginfooterheight, loginfooterimg, loginfootercolor, showloginmessage, loginmessage, loginmessagecolor, loginmessageposition)
+VALUES (1, '', 35, '', '#FFFFFF', 0, '', '#000000', 35, '', '#FFFFFF', 0, '', '#000000', 1);
+
+CREATE TABLE tsysWebsiteAccessGroups (
+    GroupID int IDENTITY(1,1) PRIMARY KEY,
+    GroupName nvarchar(300) NOT NULL,
+    WebsiteAccess bit NOT NULL
+);
+
+-- Help desk API keys and mailboxes
+CREATE TABLE htblapikeys (
+    keyid int IDENTITY(1,1) PRIMARY KEY,
+    description nvarchar(150) NOT NULL,
+    [key] nvarchar(100) NOT NULL
+);
+
+CREATE TABLE htblmailboxes (
+    mailboxid int IDENTITY(1,1) PRIMARY KEY,
+    email nvarchar(300) NOT NULL,
+    server nvarchar(300) NOT NULL,
+    port int NOT NULL,
+    username nvarchar(300) NOT NULL
+);
+
+-- Asset groups
 INSERT INTO tsysAssetTypes (AssetType, AssetTypename) VALUES (-1, 'Windows');
 INSERT INTO tsysAssetTypes (AssetType, AssetTypename) VALUES (1, 'Linux');
 INSERT INTO tsysAssetTypes (AssetType, AssetTypename) VALUES (2, 'Printer');

@@ -59,5 +59,7 @@ namespace LS.Models.InfoBlocks
 
         public static readonly StaticInfoBlock LoginPopupMessage = new StaticInfoBlock(2311, "Login popup message",
             "Put an .html or .aspx file in the customdata folder of the website to show it to each user who enters the website.");
+        public static readonly StaticInfoBlock OtAssets = new StaticInfoBlock(19, "OT assets",
+            "Link this installation with the cloud to have operational technology assets, such as industrial controllers, recognized and mapped to their asset types.");
     }
 }
