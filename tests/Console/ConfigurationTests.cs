@@ -76,6 +76,7 @@ namespace Tests.Console
         [Fact]
         public void AssetMappingLocksTypesAndDeletesOnlyCustomTypesNotInTheCloud()
         {
+            console.Sql("DELETE FROM tsysAssetTypes WHERE AssetType IN (-1, 7, 950, 951)");
             console.Sql("INSERT INTO tsysAssetTypes (AssetType, AssetTypename, AssetTypeIcon10, AssetTypeIcon16, AssetTypeIcon48, CloudId) VALUES (-1, 'Windows', 'w10.png', 'w16.png', 'w48.png', NULL), (7, 'Printer', 'p10.png', 'p16.png', 'p48.png', NULL), " +
                         "(950, 'Robot', 'r10.png', 'r16.png', 'r48.png', NULL), (951, 'Controller', 'c10.png', 'c16.png', 'c48.png', 3)");
             var page = console.Page("configuration/AssetMapping/Default.aspx");
