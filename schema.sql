@@ -6,7 +6,10 @@ CREATE TABLE tsysConfig (
     Schemaversion int NOT NULL,
     adminlogin bit NOT NULL,
     DoNotShrinkLogFiles bit NOT NULL,
-    MigrateToNetworkDiscovery bit NOT NULL
+    MigrateToNetworkDiscovery bit NOT NULL,
+    MaxDeploymentThreads int NOT NULL DEFAULT 5,
+    DisableScanQueue bit NOT NULL DEFAULT 0,
+    AsServersUpdateDate datetime
 );
 INSERT INTO tsysConfig (Schemaversion, adminlogin, DoNotShrinkLogFiles, MigrateToNetworkDiscovery) VALUES (1, 1, 0, 0);
 
@@ -32,4 +35,41 @@ CREATE TABLE htblagents (
     agentid int IDENTITY(1,1) PRIMARY KEY,
     username nvarchar(150) NOT NULL,
     active bit NOT NULL
+);
+
+CREATE TABLE tsysAssetScanTimes (
+    AssetID int NOT NULL,
+    Section nvarchar(100) NOT NULL,
+    ScanTime datetime
+);
+
+CREATE TABLE tsysCurrentScans (
+    ScanID int IDENTITY(1,1) PRIMARY KEY,
+    Target nvarchar(150) NOT NULL,
+    ScanServer nvarchar(150) NOT NULL,
+    Priority bit NOT NULL,
+    ScanType int NOT NULL,
+    IPAddress nvarchar(50)
+);
+
+CREATE TABLE tsysASServers (
+    Servername nvarchar(150) NOT NULL PRIMARY KEY,
+    ClearQueue bit NOT NULL DEFAULT 0
+);
+
+CREATE TABLE tblFirewallRule (
+    FirewallRuleID int IDENTITY(1,1) PRIMARY KEY,
+    AssetID int NOT NULL,
+    KeyName nvarchar(300) NOT NULL,
+    Name nvarchar(300),
+    Direction nvarchar(10),
+    Action nvarchar(10),
+    Enabled bit,
+    Protocol nvarchar(20),
+    LocalPorts nvarchar(300)
+);
+
+CREATE TABLE tsysADDomains (
+    ADSIPath nvarchar(400) NOT NULL,
+    NetbiosName nvarchar(150) NOT NULL
 );

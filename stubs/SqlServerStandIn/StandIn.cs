@@ -236,7 +236,7 @@ namespace SqlServerStandIn
         protected override void SetRowUpdatingHandler(DbDataAdapter adapter)
         {
             var a = (StandInDataAdapter)adapter;
-            if (adapter == DataAdapter) a.RowUpdating += Handler; else a.RowUpdating -= Handler;
+            if (adapter == DataAdapter) a.RowUpdating -= Handler; else a.RowUpdating += Handler;
         }
         private void Handler(object sender, RowUpdatingEventArgs e) => RowUpdatingHandler(e);
     }

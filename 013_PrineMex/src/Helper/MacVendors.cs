@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using PrineMex.Logging;
-using SnmpSharpNet;
 
 namespace PrineMex.Helper
 {

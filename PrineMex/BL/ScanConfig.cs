@@ -1,0 +1,39 @@
+using System;
+using PrineMex.Database;
+using PrineMex.DL.Infrastructure;
+using PrineMex.Interfaces;
+
+namespace PrineMex.BL
+{
+    /// <summary>The scan settings of tsysConfig and this server's row of tsysASServers.</summary>
+    public class ScanConfig : IScanConfig
+    {
+        public string ThisServer { get; private set; }
+        public int DeploymentThreads { get; set; }
+        public int MaxDeploymentThreads { get; private set; }
+        public bool DisableScanQueue { get; private set; }
+        public TsysAsServersCache TsysAsServersCache { get; private set; }
+        public SqlRepository SqlRepository { get; private set; }
+
+        public static ScanConfig Load(IDB db, string thisServer)
+        {
+            using (var con = db.NewDbConnection())
+            {
+                db.OpenConn(con);
+                using (var command = db.NewDbCommand("SELECT TOP 1 MaxDeploymentThreads, DisableScanQueue FROM tsysConfig", con))
+                using (var reader = command.ExecuteReader())
+                {
+                    reader.Read();
+                    return new ScanConfig
+                    {
+                        ThisServer = thisServer,
+                        MaxDeploymentThreads = Convert.ToInt32(reader["MaxDeploymentThreads"]),
+                        DisableScanQueue = Convert.ToBoolean(reader["DisableScanQueue"]),
+                        TsysAsServersCache = TsysAsServersCache.Load(db, con, thisServer),
+                        SqlRepository = new SqlRepository()
+                    };
+                }
+            }
+        }
+    }
+}

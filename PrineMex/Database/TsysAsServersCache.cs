@@ -1,0 +1,36 @@
+using System;
+using System.Data;
+using PrineMex.Interfaces;
+
+namespace PrineMex.Database
+{
+    /// <summary>A scanning server's row of tsysASServers.</summary>
+    public class AsServer
+    {
+        public string Servername { get; set; }
+        /// <summary>Set from the console to have the server clear its scan queue.</summary>
+        public bool ClearQueue { get; set; }
+    }
+
+    /// <summary>The rows of tsysASServers that this server reads.</summary>
+    public class TsysAsServersCache
+    {
+        public AsServer ThisServer { get; private set; }
+
+        /// <summary>Reads this server's row, adding it when the server is new.</summary>
+        public static TsysAsServersCache Load(IDB db, IDbConnection con, string thisServer)
+        {
+            var server = new AsServer { Servername = thisServer };
+            using (var command = db.NewDbCommand("SELECT ClearQueue FROM tsysASServers WHERE Servername = @name", con))
+            {
+                db.AddParameterWithValue(command, "@name", thisServer);
+                var clearQueue = command.ExecuteScalar();
+                if (clearQueue == null)
+                    db.ExecuteNonQuery(con, "INSERT INTO tsysASServers (Servername, ClearQueue) VALUES (@name, 0)", db.NewDBParameter("@name", thisServer));
+                else
+                    server.ClearQueue = Convert.ToBoolean(clearQueue);
+            }
+            return new TsysAsServersCache { ThisServer = server };
+        }
+    }
+}
