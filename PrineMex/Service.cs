@@ -30,6 +30,7 @@ namespace PrineMex
         public readonly ProcessTableManager ProcessTableManager = new ProcessTableManager();
         public readonly ScanProgress ScanProgress;
         public readonly FirewallScanning FirewallScanning;
+        public readonly string FirewallRulesFolder;
 
         public Service()
         {
@@ -42,8 +43,8 @@ namespace PrineMex
             ScanProgress = new ScanProgress(DB.Instance, ScanConfig, new ComputerWaitQueue(), new IpWaitQueue(),
                 new ScanningSwitch("Active scanning"), new ScanningSwitch("ADSI schedule scanning"),
                 new ScanningSwitch("Performance counter scanning"), ProcessTableManager);
-            var rulesFolder = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, settings["FirewallRulesFolder"]));
-            var firewallManager = (IFirewallManager)Activator.CreateInstance(Type.GetType(settings["FirewallManager"], true), rulesFolder);
+            FirewallRulesFolder = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, settings["FirewallRulesFolder"]));
+            var firewallManager = (IFirewallManager)Activator.CreateInstance(Type.GetType(settings["FirewallManager"], true), FirewallRulesFolder);
             FirewallScanning = new FirewallScanning(DB.Instance, new ScanningBase(), new DateTimeService(DB.Instance), firewallManager);
             DomainAdsiToNetbios.SetDomainAdsiToNetbios(LoadDomains());
         }

@@ -39,8 +39,10 @@ namespace Tests.Console
             client = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false, CookieContainer = new CookieContainer() }) { BaseAddress = new Uri(BaseUrl), Timeout = TimeSpan.FromMinutes(3) };
             for (int i = 0; i < 100; i++)
             {
-                try { client.GetAsync("js/console.js").Result.Dispose(); return; }
-                catch (AggregateException) { Thread.Sleep(200); }
+                // nginx answers at once; fastcgi-mono-server4 only once it has started (502 before).
+                try { using (var response = client.GetAsync("AccessDenied.aspx").Result) if (response.StatusCode != HttpStatusCode.BadGateway) return; }
+                catch (AggregateException) { }
+                Thread.Sleep(200);
             }
         }
 
