@@ -15,7 +15,10 @@ CREATE TABLE tsysConfig (
     DeploymentRunMode int,
     ForceHttps bit NOT NULL DEFAULT 0,
     showbanner bit NOT NULL DEFAULT 0,
-    banner nvarchar(260) NOT NULL DEFAULT ''
+    banner nvarchar(260) NOT NULL DEFAULT '',
+    MaxDeploymentThreads int NOT NULL DEFAULT 5,
+    DisableScanQueue bit NOT NULL DEFAULT 0,
+    AsServersUpdateDate datetime
 );
 INSERT INTO tsysConfig (Schemaversion, adminlogin, DoNotShrinkLogFiles, MigrateToNetworkDiscovery) VALUES (1, 1, 0, 0);
 
@@ -86,7 +89,8 @@ CREATE TABLE tsysASServers (
     Servername nvarchar(150) NOT NULL PRIMARY KEY,
     MaxDeploymentThreads int NOT NULL DEFAULT 10,
     AssetRadarEnabled bit NOT NULL DEFAULT 0,
-    AssetRadarRange nvarchar(300)
+    AssetRadarRange nvarchar(300),
+    ClearQueue bit NOT NULL DEFAULT 0
 );
 
 -- The time each scanning section last scanned an asset; the scanning service writes it.
@@ -292,4 +296,30 @@ CREATE TABLE tblAssetGroupLink (
     AssetGroupLinkID int IDENTITY(1,1) PRIMARY KEY,
     AssetID int NOT NULL,
     AssetGroupID int NOT NULL
+);
+
+CREATE TABLE tsysCurrentScans (
+    ScanID int IDENTITY(1,1) PRIMARY KEY,
+    Target nvarchar(150) NOT NULL,
+    ScanServer nvarchar(150) NOT NULL,
+    Priority bit NOT NULL,
+    ScanType int NOT NULL,
+    IPAddress nvarchar(50)
+);
+
+CREATE TABLE tblFirewallRule (
+    FirewallRuleID int IDENTITY(1,1) PRIMARY KEY,
+    AssetID int NOT NULL,
+    KeyName nvarchar(300) NOT NULL,
+    Name nvarchar(300),
+    Direction nvarchar(10),
+    Action nvarchar(10),
+    Enabled bit,
+    Protocol nvarchar(20),
+    LocalPorts nvarchar(300)
+);
+
+CREATE TABLE tsysADDomains (
+    ADSIPath nvarchar(400) NOT NULL,
+    NetbiosName nvarchar(150) NOT NULL
 );
