@@ -16,7 +16,6 @@ CREATE TABLE tsysConfig (
     ForceHttps bit NOT NULL DEFAULT 0,
     showbanner bit NOT NULL DEFAULT 0,
     banner nvarchar(260) NOT NULL DEFAULT '',
-    MaxDeploymentThreads int NOT NULL DEFAULT 5,
     DisableScanQueue bit NOT NULL DEFAULT 0,
     AsServersUpdateDate datetime
 );

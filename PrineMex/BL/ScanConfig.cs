@@ -5,7 +5,7 @@ using PrineMex.Interfaces;
 
 namespace PrineMex.BL
 {
-    /// <summary>The scan settings of tsysConfig and this server's row of tsysASServers.</summary>
+    /// <summary>The scan settings of tsysConfig and this server's row of tsysASServers (its deployment threads and queue flag).</summary>
     public class ScanConfig : IScanConfig
     {
         public string ThisServer { get; private set; }
@@ -20,16 +20,19 @@ namespace PrineMex.BL
             using (var con = db.NewDbConnection())
             {
                 db.OpenConn(con);
-                using (var command = db.NewDbCommand("SELECT TOP 1 MaxDeploymentThreads, DisableScanQueue FROM tsysConfig", con))
+                using (var command = db.NewDbCommand("SELECT TOP 1 DisableScanQueue FROM tsysConfig", con))
                 using (var reader = command.ExecuteReader())
                 {
                     reader.Read();
+                    var disableScanQueue = Convert.ToBoolean(reader["DisableScanQueue"]);
+                    reader.Close();
+                    var servers = TsysAsServersCache.Load(db, con, thisServer);
                     return new ScanConfig
                     {
                         ThisServer = thisServer,
-                        MaxDeploymentThreads = Convert.ToInt32(reader["MaxDeploymentThreads"]),
-                        DisableScanQueue = Convert.ToBoolean(reader["DisableScanQueue"]),
-                        TsysAsServersCache = TsysAsServersCache.Load(db, con, thisServer),
+                        MaxDeploymentThreads = servers.ThisServer.MaxDeploymentThreads,
+                        DisableScanQueue = disableScanQueue,
+                        TsysAsServersCache = servers,
                         SqlRepository = new SqlRepository()
                     };
                 }

@@ -10,6 +10,7 @@ namespace PrineMex.Database
         public string Servername { get; set; }
         /// <summary>Set from the console to have the server clear its scan queue.</summary>
         public bool ClearQueue { get; set; }
+        public int MaxDeploymentThreads { get; set; } = 10;
     }
 
     /// <summary>The rows of tsysASServers that this server reads.</summary>
@@ -21,15 +22,22 @@ namespace PrineMex.Database
         public static TsysAsServersCache Load(IDB db, IDbConnection con, string thisServer)
         {
             var server = new AsServer { Servername = thisServer };
-            using (var command = db.NewDbCommand("SELECT ClearQueue FROM tsysASServers WHERE Servername = @name", con))
+            bool found;
+            using (var command = db.NewDbCommand("SELECT ClearQueue, MaxDeploymentThreads FROM tsysASServers WHERE Servername = @name", con))
             {
                 db.AddParameterWithValue(command, "@name", thisServer);
-                var clearQueue = command.ExecuteScalar();
-                if (clearQueue == null)
-                    db.ExecuteNonQuery(con, "INSERT INTO tsysASServers (Servername, ClearQueue) VALUES (@name, 0)", db.NewDBParameter("@name", thisServer));
-                else
-                    server.ClearQueue = Convert.ToBoolean(clearQueue);
+                using (var reader = command.ExecuteReader())
+                {
+                    found = reader.Read();
+                    if (found)
+                    {
+                        server.ClearQueue = Convert.ToBoolean(reader["ClearQueue"]);
+                        server.MaxDeploymentThreads = Convert.ToInt32(reader["MaxDeploymentThreads"]);
+                    }
+                }
             }
+            if (!found)
+                db.ExecuteNonQuery(con, "INSERT INTO tsysASServers (Servername, ClearQueue) VALUES (@name, 0)", db.NewDBParameter("@name", thisServer));
             return new TsysAsServersCache { ThisServer = server };
         }
     }

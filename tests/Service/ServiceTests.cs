@@ -102,9 +102,9 @@ namespace Tests.Service
         [Fact]
         public void TaskHandlerRunsAtMostMaxDeploymentThreadsAndStartsTheRestInArrivalOrder()
         {
-            db.Sql("UPDATE tsysConfig SET MaxDeploymentThreads = 2");
+            db.Sql("DELETE FROM tsysASServers");
+            db.Sql("INSERT INTO tsysASServers (Servername, MaxDeploymentThreads) VALUES ('SCANSERVER1', 2)");
             var service = new PrineMex.Service();
-            db.Sql("UPDATE tsysConfig SET MaxDeploymentThreads = 5");
             var started = new ConcurrentQueue<int>();
             var gates = Enumerable.Range(0, 4).Select(_ => new ManualResetEventSlim()).ToArray();
             var tasks = Enumerable.Range(0, 4).Select(i => new Task(() => { started.Enqueue(i); gates[i].Wait(); })).ToArray();
