@@ -3,7 +3,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 need=""
-for p in mono-complete mono-fastcgi-server4 nginx libjs-jquery; do dpkg -s $p >/dev/null 2>&1 || need="$need $p"; done
+for p in mono-complete mono-fastcgi-server4 nginx libjs-jquery sqlite3; do dpkg -s $p >/dev/null 2>&1 || need="$need $p"; done
 if [ -n "$need" ]; then apt-get update -q && DEBIAN_FRONTEND=noninteractive apt-get install -y -q $need; fi
 dotnet build LS/Ralvorix.csproj -nologo -v q -clp:ErrorsOnly
 dotnet build tests/Tests.csproj -nologo -v q -clp:ErrorsOnly

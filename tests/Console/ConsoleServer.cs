@@ -73,7 +73,10 @@ namespace Tests.Console
         }
 
         /// <summary>Runs SQL on the console's database; values are given as @p0, @p1, ...</summary>
-        public object Sql(string sql, params object[] values)
+        public object Sql(string sql, params object[] values) => Query(sql, values);
+
+        /// <summary>Runs SQL on the database of the data folder in use; values are given as @p0, @p1, ...</summary>
+        public static object Query(string sql, params object[] values)
         {
             using (var con = new StandInConnection { ConnectionString = "Initial Catalog=RalvorixDB" })
             {

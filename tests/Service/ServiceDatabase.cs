@@ -21,23 +21,7 @@ namespace Tests.Service
         }
 
         /// <summary>Runs SQL on the database; values are given as @p0, @p1, ...</summary>
-        public object Sql(string sql, params object[] values)
-        {
-            using (var con = new StandInConnection { ConnectionString = "Initial Catalog=RalvorixDB" })
-            {
-                con.Open();
-                var cmd = con.CreateCommand();
-                cmd.CommandText = sql;
-                for (int i = 0; i < values.Length; i++)
-                {
-                    var p = cmd.CreateParameter();
-                    p.ParameterName = "@p" + i;
-                    p.Value = values[i];
-                    cmd.Parameters.Add(p);
-                }
-                return cmd.ExecuteScalar();
-            }
-        }
+        public object Sql(string sql, params object[] values) => ConsoleServer.Query(sql, values);
 
         /// <summary>The service's standard output while <paramref name="run"/> runs.</summary>
         public static string Output(Action run)
