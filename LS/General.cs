@@ -17,6 +17,10 @@ namespace LS
             return version.ToString(withBuild ? 4 : 3);
         }
 
+        /// <summary>The answer of the console's action pages: an error message ("" for none) and the rows added or saved.</summary>
+        public static string ActionAnswer(string error, object addedRows) =>
+            Newtonsoft.Json.JsonConvert.SerializeObject(new { Error = error != "", Emsg = error, AddedRows = addedRows });
+
         /// <summary>
         /// The amounts beside the scanning section's links, each counted from the tables behind
         /// the link: AssetRadar servers, scanning credentials, custom file and registry scans.

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.IO;
-using Newtonsoft.Json;
 
 /// <summary>
 /// The actions of the asset pages configuration: saves a setting, shows and handles the add forms
@@ -43,7 +42,7 @@ public partial class Configuration_AssetPages_AssetpagesActions : LS.NoViewState
             error = ex.Message;
             addedRows.Clear();
         }
-        Response.Write(JsonConvert.SerializeObject(new { Error = error != "", Emsg = error, AddedRows = addedRows }));
+        Response.Write(LS.General.ActionAnswer(error, addedRows));
     }
 
     private static string Required(string value, string name) =>

@@ -1,7 +1,6 @@
 using System;
 using LS;
 using LS.Enums;
-using Newtonsoft.Json;
 
 /// <summary>
 /// The code-behind of configuration/HelpdeskEmail/HelpdeskEmailActions.aspx: action addmailbox
@@ -35,6 +34,6 @@ public class configuration_HelpdeskEmail_HelpdeskEmailActions : NoViewStatePage
                 error = "Unknown action.";
                 break;
         }
-        Response.Write(JsonConvert.SerializeObject(new { Error = error != "", Emsg = error, AddedRows = added }));
+        Response.Write(General.ActionAnswer(error, added));
     }
 }

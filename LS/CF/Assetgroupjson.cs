@@ -25,14 +25,14 @@ namespace LS.CF
                 int.TryParse(request.Form["assettype"], out int type);
                 if (DB.ExecuteScalar("SELECT AssetGroupID FROM tblAssetGroups WHERE AssetGroupID = @group", new { group }) == null)
                 {
-                    response.Write(JsonConvert.SerializeObject(new { Error = true, Emsg = "Asset group not found.", AddedRows = new object[0] }));
+                    response.Write(General.ActionAnswer("Asset group not found.", new object[0]));
                     return;
                 }
                 int added = DB.ExecuteNonQuery(
                     "INSERT INTO tblAssetGroupLink (AssetID, AssetGroupID) SELECT AssetID, @group FROM tblAssets " +
                     "WHERE Assettype = @type AND AssetID NOT IN (SELECT AssetID FROM tblAssetGroupLink WHERE AssetGroupID = @group)",
                     new { group, type });
-                response.Write(JsonConvert.SerializeObject(new { Error = false, Emsg = "", AddedRows = new[] { new[] { group, added } } }));
+                response.Write(General.ActionAnswer("", new[] { new[] { group, added } }));
             }
             else if (request["action"] != "addassets")
                 response.Write(JsonConvert.SerializeObject(DB.ExecuteDataset("SELECT AssetGroupID, AssetGroup FROM tblAssetGroups ORDER BY AssetGroup")));

@@ -58,7 +58,7 @@ namespace LS.CF
                     error = "Unknown action.";
                     break;
             }
-            HttpContext.Current.Response.Write(JsonConvert.SerializeObject(new { Error = error != "", Emsg = error, AddedRows = addedRows }));
+            HttpContext.Current.Response.Write(General.ActionAnswer(error, addedRows));
         }
     }
 }
