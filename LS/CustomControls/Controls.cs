@@ -69,7 +69,7 @@ namespace LS.CustomControls
             for (int i = 0; i < Names.Count; i++)
             {
                 html.Append("<a class=\"lstab" + (Names[i] == Selected ? " selected" : "") + "\" href=\"" + HttpUtility.HtmlAttributeEncode(i < Links.Count ? Links[i] : "#") + "\">");
-                if (i < Icons.Count) html.Append("<img src=\"" + HttpUtility.HtmlAttributeEncode(Icons[i]) + "\" alt=\"\"/> ");
+                if (i < Icons.Count) html.Append("<img src=\"" + General.PathPrefix() + "images/" + HttpUtility.HtmlAttributeEncode(Icons[i]) + "\" alt=\"\"/> ");
                 html.Append(HttpUtility.HtmlEncode(Names[i]) + "</a>");
             }
             return html.Append("</div>").ToString();

@@ -34,7 +34,7 @@ namespace Tests.Console
             var id = console.Sql("INSERT INTO Tsys_custom_filescanning (FilePath, Enabled) VALUES (@p0, 0); SELECT SCOPE_IDENTITY()", "%windir%\\" + new string('w', 70) + ".exe");
             console.Sql("INSERT INTO Tsys_registry (Rootkey, RegPath, Regvalue, Enabled) VALUES ('HKEY_CURRENT_USER', 'Software\\WinTab', 'Version', 1)");
             var page = console.Page("Scanning/CustomScanning/default.aspx");
-            Assert.Contains("class=\"lstab selected\" href=\"/Scanning/CustomScanning/default.aspx?type=Windows\"", page);
+            Assert.Contains("class=\"lstab selected\" href=\"/Scanning/CustomScanning/default.aspx?type=Windows\"><img src=\"/images/Windows16.png\"", page);
             Assert.Matches("<input title=\"Enabled\" type=\"checkbox\" /></td>\\s*<td class=\"required\"  axis=\"Searchfile\">%windir%\\\\w{50}\\.\\.\\.</td>", page);
             Assert.Contains("@name=%25%5c" + new string('w', 70) + ".exe", page);
             Assert.Contains("<td class=\"dummy\" axis=\"VersionID\">" + id + "</td>", page);
