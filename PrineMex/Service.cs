@@ -62,7 +62,7 @@ namespace PrineMex
             using (var con = DB.Instance.NewDbConnection())
             {
                 DB.Instance.OpenConn(con);
-                foreach (var name in assetNames)
+                foreach (var name in assetNames.Distinct(StringComparer.OrdinalIgnoreCase))
                 {
                     var asset = ScanningAsset.Load(DB.Instance, con, name);
                     if (asset == null)

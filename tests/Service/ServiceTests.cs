@@ -35,7 +35,8 @@ namespace Tests.Service
             db.Sql("INSERT INTO tblAssets (AssetName, IPAddress, Mac) VALUES ('FW1', '10.0.0.1', '00:0C:29:00:00:01')");
             var service = new PrineMex.Service();
             Rules(service, "FW1", "{R1}\tRDP\tIn\tAllow\tTrue\tTCP\t3389", "{R2}\tSMB\tIn\tAllow\tTrue\tTCP\t445", "{R3}\tWeb\tIn\tAllow\tTrue\tTCP\t80");
-            service.Run(new[] { "FW1" });
+            service.Run(new[] { "FW1", "FW1" });
+            Assert.Equal(3, db.Sql("SELECT COUNT(*) FROM tblFirewallRule r JOIN tblAssets a ON a.AssetID = r.AssetID WHERE a.AssetName = 'FW1'"));
             string r1 = Rule("FW1", "{R1}"), r2 = Rule("FW1", "{R2}");
 
             Rules(service, "FW1", "{R1}\tRDP\tIn\tAllow\tTrue\tTCP\t3389", "{R2}\tSMB\tIn\tAllow\tTrue\tTCP\t446", "{R4}\tDNS\tOut\tAllow\tTrue\tUDP\t53");
