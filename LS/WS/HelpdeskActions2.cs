@@ -85,6 +85,8 @@ namespace LS.WS
         {
             if (ticketid == mergeinto || Candidates(ticketid).Select("ticketid = " + mergeinto).Length == 0)
                 return "<p class=\"error\">Choose an open ticket to merge ticket #" + ticketid + " into.</p>";
+            if (Candidates(mergeinto).Select("ticketid = " + ticketid).Length == 0)
+                return "<p class=\"error\">Ticket #" + ticketid + " is not an open ticket.</p>";
             DB.ExecuteNonQuery("UPDATE htblnotes SET ticketid = @mergeinto WHERE ticketid = @ticketid", new { mergeinto, ticketid });
             DB.ExecuteNonQuery("UPDATE htbltickets SET state = 'Closed' WHERE ticketid = @ticketid", new { ticketid });
             DB.ExecuteNonQuery("INSERT INTO htblnotes (ticketid, username, note, isinternal, added) VALUES (@ticketid, @username, @note, 0, GETDATE())",

@@ -111,6 +111,13 @@ namespace Tests.Console
             Assert.DoesNotContain("merge closed", chooser);
             Assert.DoesNotContain("#" + from + " merge from</option>", chooser);
 
+            foreach (var notOpen in new[] { "&ticketid=" + closed, "" })
+            {
+                var refused = console.Post("helpdesk/HelpdeskActions2.aspx?action=mergefrm" + notOpen, new Dictionary<string, string> { ["mergeinto"] = into.ToString() });
+                Assert.Contains("is not an open ticket", refused.Content.ReadAsStringAsync().Result);
+            }
+            Assert.Equal(0, Convert.ToInt32(console.Sql("SELECT COUNT(*) FROM htblnotes WHERE note = @p0", "Merged into ticket #" + into)));
+
             var response = console.Post("helpdesk/HelpdeskActions2.aspx?action=mergefrm&ticketid=" + from, new Dictionary<string, string> { ["mergeinto"] = into.ToString() });
             Assert.Contains("has been merged into ticket #" + into, response.Content.ReadAsStringAsync().Result);
             Assert.Equal(into, Convert.ToInt32(console.Sql("SELECT ticketid FROM htblnotes WHERE note = 'note to move'")));
