@@ -15,7 +15,6 @@ namespace LS.WS
             int.TryParse(HttpContext.Current.Request["AssetID"], out var assetId);
             return new AssetScanTimeViewModel
             {
-                AssetID = assetId,
                 AssetName = DB.ExecuteScalar("SELECT AssetName FROM tblAssets WHERE AssetID = @assetId", new { assetId }) as string,
                 ScanTimes = DB.ExecuteDataset("SELECT Section, ScanTime FROM tsysAssetScanTimes WHERE AssetID = @assetId ORDER BY Section", new { assetId }),
                 DateTimeFormat = User.Current().DateTimeFormat

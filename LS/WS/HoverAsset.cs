@@ -10,7 +10,7 @@ namespace LS.WS
         public static HoverAssetViewModel Load()
         {
             int.TryParse(HttpContext.Current.Request["AssetID"], out var assetId);
-            var model = new HoverAssetViewModel { AssetID = assetId };
+            var model = new HoverAssetViewModel();
             var rows = DB.ExecuteDataset("SELECT a.AssetName, a.Assettype, t.AssetTypename, a.IPAddress, a.Mac, a.Domain, a.Lastseen " +
                 "FROM tblAssets a LEFT JOIN tsysAssetTypes t ON t.AssetType = a.Assettype WHERE a.AssetID = @assetId", new { assetId }).Rows;
             if (rows.Count == 0) return model;

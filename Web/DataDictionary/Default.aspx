@@ -7,7 +7,6 @@
     foreach (DataRow column in columns.Rows)
     {
         var table = column["TABLE_NAME"].ToString();
-        if (table.StartsWith("sqlite_")) continue;
         if (!tables.ContainsKey(table)) tables[table] = new List<DataRow>();
         tables[table].Add(column);
     }

@@ -82,7 +82,14 @@ namespace SqlServerStandIn
         }
         protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) => Inner.BeginTransaction();
         protected override DbCommand CreateDbCommand() => new StandInCommand { Connection = this };
-        public override DataTable GetSchema(string collectionName) => Inner.GetSchema(collectionName);
+        /// <summary>The collection, without SQLite's own tables.</summary>
+        public override DataTable GetSchema(string collectionName)
+        {
+            var schema = Inner.GetSchema(collectionName);
+            if (schema.Columns.Contains("TABLE_NAME"))
+                foreach (var row in schema.Select("TABLE_NAME LIKE 'sqlite_%'")) schema.Rows.Remove(row);
+            return schema;
+        }
         public override DataTable GetSchema() => Inner.GetSchema();
         protected override void Dispose(bool disposing) { if (disposing) Inner.Dispose(); base.Dispose(disposing); }
     }

@@ -5,7 +5,6 @@ namespace LS.Models.ViewModels
     /// <summary>One asset and the time each scanning section last scanned it.</summary>
     public class AssetScanTimeViewModel
     {
-        public int AssetID { get; set; }
         /// <summary>Null when there is no such asset.</summary>
         public string AssetName { get; set; }
         /// <summary>Section, ScanTime.</summary>

@@ -3,7 +3,6 @@ namespace LS.Models.ViewModels
     /// <summary>The few facts of one asset that its popup shows.</summary>
     public class HoverAssetViewModel
     {
-        public int AssetID { get; set; }
         /// <summary>Null when there is no such asset.</summary>
         public string AssetName { get; set; }
         public string AssetType { get; set; }
