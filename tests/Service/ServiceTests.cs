@@ -132,11 +132,12 @@ namespace Tests.Service
         [Fact]
         public void TheStartPrintsTheVendorOfEachAssetsMacAddress()
         {
-            db.Sql("INSERT INTO tblAssets (AssetName, IPAddress, Mac) VALUES ('MAC1', '', 'b8-27-eb-01-02-03'), ('MAC2', '', '00:22:72:00:00:01'), ('MAC3', '', '12:34:56:00:00:01')");
-            var output = ServiceDatabase.Output(() => new PrineMex.Service().Run(new[] { "MAC1", "MAC2", "MAC3" }));
+            db.Sql("INSERT INTO tblAssets (AssetName, IPAddress, Mac) VALUES ('MAC1', '', 'b8-27-eb-01-02-03'), ('MAC2', '', '00:22:72:00:00:01'), ('MAC3', '', '12:34:56:00:00:01'), ('MAC4', '', '00:01:c8:00:00:01')");
+            var output = ServiceDatabase.Output(() => new PrineMex.Service().Run(new[] { "MAC1", "MAC2", "MAC3", "MAC4" }));
             Assert.Contains("MAC1: MAC b8-27-eb-01-02-03, vendor Raspberry Pi Foundation", output);
             Assert.Contains("MAC2: MAC 00:22:72:00:00:01, vendor American Micro-Fuel Device Corp.", output);
             Assert.Contains("MAC3: MAC 12:34:56:00:00:01, vendor unknown", output);
+            Assert.Contains("MAC4: MAC 00:01:c8:00:00:01, vendor CONRAD CORP.", output);
             Assert.False(MacVendors.TryGetValue("b827eb", out _));
         }
 

@@ -57,10 +57,11 @@ namespace PrineMex.Helper
 
                 if (vendors.ContainsKey(row.Substring(0, 6)))
                 {
-                    // Keeps the stored name when it is blank or longer than the new one. Otherwise
-                    // the shorter new name replaces it.
+                    // Keeps the stored name when it is blank or shorter than the new one, or when the
+                    // new one is blank. Otherwise the new name, which is no longer, replaces it.
                     if (!vendors.TryGetValue(row.Substring(0, 6), out var vendorName) || 
-                        (string.IsNullOrWhiteSpace(vendorName) || vendorName.Length > row.Split('\t')[row.Split('\t').Length - 1].Trim().Length))
+                        (string.IsNullOrWhiteSpace(vendorName) || vendorName.Length < row.Split('\t')[row.Split('\t').Length - 1].Trim().Length ||
+                         string.IsNullOrWhiteSpace(row.Split('\t')[row.Split('\t').Length - 1])))
                         continue;
 
                     vendors.Remove(row.Substring(0, 6));
