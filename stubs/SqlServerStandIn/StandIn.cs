@@ -149,6 +149,7 @@ namespace SqlServerStandIn
                        "printf('%.2f MB', (SELECT freelist_count FROM pragma_freelist_count()) * (SELECT page_size FROM pragma_page_size()) / 1048576.0) AS [unallocated space]";
             t = Regex.Replace(t, @"@@version", "('Microsoft SQL Server stand-in on SQLite ' || sqlite_version())", I);
             t = Regex.Replace(t, @"\bSERVERPROPERTY\s*\(\s*'ServerName'\s*\)", "@standin_server", I);
+            t = Regex.Replace(t, @";?\s*\bSET\s+IDENTITY_INSERT\s+\w+\s+(ON|OFF)\b\s*;?", "", I);
             t = Regex.Replace(t, @"\bSCOPE_IDENTITY\s*\(\s*\)", "last_insert_rowid()", I);
             t = Regex.Replace(t, @"\bGETDATE\s*\(\s*\)", "strftime('%Y-%m-%d %H:%M:%f', 'now', 'localtime')", I);
             t = Regex.Replace(t, @"\bISNULL\s*\(", "ifnull(", I);

@@ -97,6 +97,9 @@ namespace Tests.Service
             Assert.Equal(false, db.Sql("SELECT ClearQueue FROM tsysASServers WHERE Servername = 'SCANSERVER1'"));
             Assert.Contains("Active scanning interrupted", output);
             Assert.Contains("Performance counter scanning continued", output);
+            service.ScanProgress.DeleteScan("900", "RUNNING");
+            service.ScanProgress.ProcessScanQueue(out _);
+            Assert.Equal(0, db.Sql("SELECT COUNT(*) FROM tsysCurrentScans WHERE Target = 'RUNNING'"));
             db.Sql("DELETE FROM tsysCurrentScans");
         }
 

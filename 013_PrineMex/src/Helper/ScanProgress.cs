@@ -336,21 +336,26 @@ namespace PrineMex.Helper
 
         /// <summary>
         /// The ScanID from the insert becomes the reference only when the item has none yet. Items
-        /// queued again by ClearQueue keep their old reference.
+        /// queued again by ClearQueue keep their old reference, and a numeric one is inserted again
+        /// as the row's ScanID, so that updates and deletes by it still find the row.
         /// </summary>
         private QueueItem Insert(QueueItem newScan, IDbConnection sqlcon)
         {
+            bool keepScanId = long.TryParse(newScan.ScanReference, out long scanId);
             IDbDataParameter[] dbDataParameters =
             {
                 new SqlParameter("@target", newScan.Target),
                 new SqlParameter("@scanserver", _scanConfig.ThisServer),
                 new SqlParameter("@priority", newScan.Priority),
                 new SqlParameter("@scantype", (int)newScan.ScanType),
-                new SqlParameter("@ipaddress", newScan.IpAddress ?? "")
+                new SqlParameter("@ipaddress", newScan.IpAddress ?? ""),
+                new SqlParameter("@ScanId", scanId)
             };
 
             _db.OpenConn(sqlcon);
-            _db.ExecuteInsert("insert into tsysCurrentScans (target,scanserver,priority,scantype,IPAddress) values (@target,@scanserver,@priority,@scantype,@ipaddress)", out int id, dbDataParameters);
+            _db.ExecuteInsert(keepScanId
+                ? "SET IDENTITY_INSERT tsysCurrentScans ON; insert into tsysCurrentScans (ScanID,target,scanserver,priority,scantype,IPAddress) values (@ScanId,@target,@scanserver,@priority,@scantype,@ipaddress); SET IDENTITY_INSERT tsysCurrentScans OFF"
+                : "insert into tsysCurrentScans (target,scanserver,priority,scantype,IPAddress) values (@target,@scanserver,@priority,@scantype,@ipaddress)", out int id, dbDataParameters);
             if (string.IsNullOrWhiteSpace(newScan.ScanReference))
             {
                 newScan.ScanReference = id.ToString();
