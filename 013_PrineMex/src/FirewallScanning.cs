@@ -56,8 +56,9 @@ namespace PrineMex
                 return;
             }
             // Taken before the scan starts so the last-scan time marks the start, and the logged
-            // duration covers both reading the rules and saving them.
+            // duration, on this machine's clock, covers both reading the rules and saving them.
             DateTime myValue = _dateTimeService.GetDatabaseDateTime();
+            DateTime started = DateTime.Now;
 
             // Any failure while reading or saving goes to the connection error handler, and the
             // last-scan time is still written afterwards.
@@ -92,7 +93,7 @@ namespace PrineMex
             // Runs whether or not the scan failed, so an asset that keeps failing is not picked up
             // again straight away.
             myScanningAsset.UpdateLastScan(section, myValue, sqlcon, _db);
-            Logger.LogSection(LogSection.LEC_SERV_SECTION_SCANNING_OS_INDIVIDUAL_FIREWALL, LogLevel.LEC_SERV_LEVEL_DEBUG, myScanningAsset, "Firewall scanning has completed in " + DateTime.Now.Subtract(myValue).TotalSeconds + " seconds");
+            Logger.LogSection(LogSection.LEC_SERV_SECTION_SCANNING_OS_INDIVIDUAL_FIREWALL, LogLevel.LEC_SERV_LEVEL_DEBUG, myScanningAsset, "Firewall scanning has completed in " + DateTime.Now.Subtract(started).TotalSeconds + " seconds");
         }
 
         #endregion
