@@ -55,20 +55,20 @@ namespace PrineMex.Helper
                     row.Substring(2, 1) == "-")
                     continue;
 
+                // The vendor name is the last tab-separated field, trimmed.
+                var newName = row.Split('\t')[row.Split('\t').Length - 1].Trim();
                 if (vendors.ContainsKey(row.Substring(0, 6)))
                 {
                     // Keeps the stored name when it is blank or shorter than the new one, or when the
                     // new one is blank. Otherwise the new name, which is no longer, replaces it.
                     if (!vendors.TryGetValue(row.Substring(0, 6), out var vendorName) || 
-                        (string.IsNullOrWhiteSpace(vendorName) || vendorName.Length < row.Split('\t')[row.Split('\t').Length - 1].Trim().Length ||
-                         string.IsNullOrWhiteSpace(row.Split('\t')[row.Split('\t').Length - 1])))
+                        (string.IsNullOrWhiteSpace(vendorName) || vendorName.Length < newName.Length || newName.Length == 0))
                         continue;
 
                     vendors.Remove(row.Substring(0, 6));
                 }
 
-                // The vendor name is the last tab-separated field, trimmed.
-                vendors.Add(row.Substring(0, 6), row.Split('\t')[row.Split('\t').Length - 1].Trim());
+                vendors.Add(row.Substring(0, 6), newName);
             }
         }
 
