@@ -73,14 +73,14 @@ namespace ASP {
             assetTypesBar.Title = "Asset Types";
             assetTypesBar.OnlineHelp = HelpUrl;
             assetTypesBar.Top = true;
-            writer.Write((object)assetTypesBar);
+            writer.Write(assetTypesBar);
 
             writer.Write("\r\n<div class=\"content\">\n    ");
             if (!HasCloudConfiguration) {
                 string infoBlockUrl = string.Concat(new object[] {
                     LS.General.PathPrefix(),
                     "InfoBlock.aspx?display=1&type=",
-                    0,
+                    (int)LS.Enums.InfoBlockType.Static,
                     "&static=",
                     LS.Models.InfoBlocks.StaticInfoBlock.OtAssets.InfoBlockId
                 });
@@ -140,7 +140,7 @@ namespace ASP {
             LS.CustomControls.LsConfigBarControl oidLookupBar = new LS.CustomControls.LsConfigBarControl();
             oidLookupBar.Title = "Device Snmp OID lookup";
             oidLookupBar.OnlineHelp = HelpUrl;
-            writer.Write((object)oidLookupBar);
+            writer.Write(oidLookupBar);
 
             writer.Write("\r\n        <div class=\"scanblockcontent\">\r\n          <a href=\"#\" title=\"Add Snmp OID\"  rel=\"adddevice\" class=\"AddForm2 btn\"><img src=\"");
             writer.Write(LS.General.PathPrefix());

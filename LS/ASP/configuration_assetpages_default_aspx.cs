@@ -210,7 +210,7 @@ namespace ASP {
             @__w.Write("\n        <div class=\"content\">\n          ");
             // The info block is executed inline into the response at this point, before the Add
             // asset action link.
-            Server.Execute(LS.General.PathPrefix() + "InfoBlock.aspx?display=1&type=" + 0 + "&static=" + LS.Models.InfoBlocks.StaticInfoBlock.EscapeCharacters.InfoBlockId);
+            Server.Execute(LS.General.PathPrefix() + "InfoBlock.aspx?display=1&type=" + (int)LS.Enums.InfoBlockType.Static + "&static=" + LS.Models.InfoBlocks.StaticInfoBlock.EscapeCharacters.InfoBlockId);
             @__w.Write("\n          <a href=\"");
             @__w.Write(LS.General.PathPrefix());
             @__w.Write("configuration/AssetPages/AssetpagesActions.aspx?action=addassetaction\" title=\"Add" +
@@ -409,7 +409,7 @@ namespace ASP {
             this.InitializeCulture();
             this.AddContentTemplate("HeadContent", new System.Web.UI.CompiledTemplateBuilder(new System.Web.UI.BuildTemplateMethod(this.@__BuildControlContent1)));
             this.AddContentTemplate("MainContent", new System.Web.UI.CompiledTemplateBuilder(new System.Web.UI.BuildTemplateMethod(this.@__BuildControlContent2)));
-            System.Web.UI.IParserAccessor @__parser = ((System.Web.UI.IParserAccessor)(@__ctrl));
+            System.Web.UI.IParserAccessor @__parser = @__ctrl;
             @__parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\n"));
             @__parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\n\n\n"));
         }

@@ -85,7 +85,7 @@ namespace ASP {
         }
         
         private void ExecuteInfoBlock(int staticInfoBlockId) {
-            base.Server.Execute(LS.General.PathPrefix() + "InfoBlock.aspx?display=1&type=" + 0 + "&static=" + staticInfoBlockId);
+            base.Server.Execute(LS.General.PathPrefix() + "InfoBlock.aspx?display=1&type=" + (int)LS.Enums.InfoBlockType.Static + "&static=" + staticInfoBlockId);
         }
         
         private void __RenderContent2(System.Web.UI.HtmlTextWriter __w, System.Web.UI.Control parameterContainer) {

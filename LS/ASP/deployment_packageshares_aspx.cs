@@ -51,7 +51,7 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         private void __BuildControlContent1(System.Web.UI.Control __ctrl)
         {
-            IParserAccessor __parser = ((IParserAccessor)(__ctrl));
+            IParserAccessor __parser = __ctrl;
 
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\n    <title>Deployment | PackageShares</title>\n"));
         }
@@ -137,8 +137,8 @@ namespace ASP
                 __w.Write("images/online.png\" style=\"margin: 0 auto;\"/>\');\n                        $(\"#shareLbl\").html(share);\n                        $(\"#usernameLbl\").html(name);\n                        $(\".shareWarning\").html(\"For security reasons it is best to provide a user with only read-execute rights on the shared folder.<br/>Keep in mind that using an administrator account is a severe security risk! This password will be accessible to all users.\");\n                    }\n                    return true;\n                });\n        });\n\n        $(document).on(\"submit\", \"#serverform\",function (event) {\n            event.preventDefault();\n        });\n    </script>\n    ");
                 __w.Write(new LsConfigBarControl
                 {
-                    Title = ("Settings"),
-                    Top = (true),
+                    Title = "Settings",
+                    Top = true,
                 });
                 __w.Write("\n    <div class=\"content\">\n        <strong style=\"margin-left: 10px\">Default run mode</strong>\n        <input type=\"radio\" name=\"defaultRunType\" data-testid=\"radio-defaultRunType-systemAccount\" id=\"localRbtn\" value=\"1\" style=\"margin-left: 10px\" ");
                 // A DBNull run mode counts as "1", so the System account button is checked by
@@ -153,8 +153,8 @@ namespace ASP
                 __w.Write("images/unknown16.png\" style=\"cursor: help; margin-left:10px;\" title=\"To deploy a package on an asset, the deploying server will need access to the selected asset(s). The server can either schedule the task to be deployed under the Windows system account, with a predefined Windows scanning credential or with the currently logged on user.\"/>\n    </div>\n    ");
                 __w.Write(new LsConfigBarControl
                 {
-                    Title = ("Default package share"),
-                    OnlineHelp = ("https://help.example/deploying-software-other-changes/deployment-requirements/ta-p/64326"),
+                    Title = "Default package share",
+                    OnlineHelp = "https://help.example/deploying-software-other-changes/deployment-requirements/ta-p/64326",
                 });
                 __w.Write("\n    <div class=\"content\">\n        ");
                 // Both branches render the same span id and warning class; only the wording
@@ -195,7 +195,7 @@ namespace ASP
                 __w.Write("images/edit.png\" width=\"16\" height=\"16\" style=\"margin-top: -2px;\"/>&nbsp;Edit</a>\n                </td>\n            </tr>\n        </table>\n    </div>\n    ");
                 __w.Write(new LsConfigBarControl
                 {
-                    Title = ("IP address range locations"),
+                    Title = "IP address range locations",
                 });
                 __w.Write("\n    <div class=\"content\">\n        ");
                 // Only CONFIGURE_DEPLOYMENT users get the info block and the add button. The
@@ -206,20 +206,20 @@ namespace ASP
                     this.Server.Execute(LS.General.PathPrefix() + "InfoBlock.aspx?display=1&type=" + (int)InfoBlockType.Static + "&static=" + LS.Models.InfoBlocks.StaticInfoBlock.IpLocations.InfoBlockId);
                     __w.Write(new LsButtonControl
                     {
-                        ID = ("addiprange"),
-                        Text = ("Add IP range location"),
-                        Link = (LS.General.PathPrefix() + "configuration/Assetgroups/AssetgroupsActions.aspx?action=frmaddiprangelocation"),
-                        Title = ("Add IP range location"),
+                        ID = "addiprange",
+                        Text = "Add IP range location",
+                        Link = LS.General.PathPrefix() + "configuration/Assetgroups/AssetgroupsActions.aspx?action=frmaddiprangelocation",
+                        Title = "Add IP range location",
                         IsDisabled = MigrateToNetworkDiscovery,
-                        Class = ("AddForm"),
-                        Rel = (MigrateToNetworkDiscovery ? string.Empty : "iprangelocations"),
-                        CustomStyle = (MigrateToNetworkDiscovery ? "pointer-events: none;" : string.Empty),
-                        CypressAttribute = ("deployments-securityoptions-addiprangelocation"),
+                        Class = "AddForm",
+                        Rel = MigrateToNetworkDiscovery ? string.Empty : "iprangelocations",
+                        CustomStyle = MigrateToNetworkDiscovery ? "pointer-events: none;" : string.Empty,
+                        CypressAttribute = "deployments-securityoptions-addiprangelocation",
                         Icon = new LsIconControl
                         {
-                            Image = ("plus.png"),
-                            Size = (10),
-                            CustomStyle = ("padding-top: 2px;")
+                            Image = "plus.png",
+                            Size = 10,
+                            CustomStyle = "padding-top: 2px;"
                         }
                     });
                     __w.Write("\n            <br />\n            <br />\n        ");
@@ -312,7 +312,7 @@ namespace ASP
             this.AddContentTemplate("HeadContent", new System.Web.UI.CompiledTemplateBuilder(new System.Web.UI.BuildTemplateMethod(this.__BuildControlContent1)));
 
             this.AddContentTemplate("MainContent", new System.Web.UI.CompiledTemplateBuilder(new System.Web.UI.BuildTemplateMethod(this.__BuildControlContent2)));
-            IParserAccessor __parser = ((IParserAccessor)(__ctrl));
+            IParserAccessor __parser = __ctrl;
 
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\n"));
             __parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\n"));
