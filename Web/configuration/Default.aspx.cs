@@ -61,7 +61,7 @@ public partial class Configuration_Default : System.Web.UI.Page
         // Help desk agent licences are the ServiceDesk licence rows.
         agentlicenses = LS.License.GetLicenseTable((int)LicenseType.ServiceDesk);
         
-        activeagents = ((Model.LicenseModel)license).AmountOfActiveAgents();
+        activeagents = license.AmountOfActiveAgents();
 
         // The expired branch rebuilds the grace end date as today minus 10 plus the days left, so
         // it lands on Validto. Substring(0, 11) assumes the formatted DateTimeFormat string is at
