@@ -57,7 +57,7 @@ namespace PrineMex
             }
             // Taken before the scan starts so the last-scan time marks the start, and the logged
             // duration, on this machine's clock, covers both reading the rules and saving them.
-            DateTime myValue = _dateTimeService.GetDatabaseDateTime();
+            DateTime scanTime = _dateTimeService.GetDatabaseDateTime();
             DateTime started = DateTime.Now;
 
             // Any failure while reading or saving goes to the connection error handler, and the
@@ -92,7 +92,7 @@ namespace PrineMex
             }
             // Runs whether or not the scan failed, so an asset that keeps failing is not picked up
             // again straight away.
-            myScanningAsset.UpdateLastScan(section, myValue, sqlcon, _db);
+            myScanningAsset.UpdateLastScan(section, scanTime, sqlcon, _db);
             Logger.LogSection(LogSection.LEC_SERV_SECTION_SCANNING_OS_INDIVIDUAL_FIREWALL, LogLevel.LEC_SERV_LEVEL_DEBUG, myScanningAsset, "Firewall scanning has completed in " + DateTime.Now.Subtract(started).TotalSeconds + " seconds");
         }
 

@@ -1,2 +1,2 @@
-// Namespaces that the given files import and that hold nothing of this program.
+// Namespaces that the service's files import and that hold nothing of this program.
 namespace Ralvorix.Scanning.Extensions { }

@@ -84,7 +84,7 @@ namespace PrineMex.DL
             }
         }
 
-        /// <summary>Parameters of any provider (the given code also passes SqlParameter) are copied into this provider's.</summary>
+        /// <summary>Parameters of any provider (ScanProgress also passes SqlParameter) are copied into this provider's.</summary>
         private DbCommand Command(IDbConnection connection, string sql, IDbDataParameter[] parameters)
         {
             var command = NewDbCommand(sql, connection);

@@ -30,19 +30,19 @@ namespace PrineMex.Deployment
 
         private void ExecuteNextTask()
         {
-            Task result;
-            if (!this._queue.TryDequeue(out result))
+            Task task;
+            if (!this._queue.TryDequeue(out task))
                 return;
-            this.StartTask(result);
+            this.StartTask(task);
         }
 
-        private void StartTask(Task e)
+        private void StartTask(Task task)
         {
             // Runs only under _locker, both from AddTask and from the continuation, so the shared
             // counter check and increment stay consistent. The continuation is attached before
             // Start so it cannot miss completion.
             this._scanConfig.DeploymentThreads++;
-            e.ContinueWith(i =>
+            task.ContinueWith(i =>
             {
                 lock (this._locker)
                 {
@@ -54,7 +54,7 @@ namespace PrineMex.Deployment
                 }
             }
             );
-            e.Start();
+            task.Start();
         }
     }
 }

@@ -75,7 +75,6 @@ namespace PrineMex.Helper
         /// </summary>
         public string NewScan(string target, bool priority, ScanProgressType scanType, string ipAddress)
         {
-            var myTarget = target;
             try
             {
                 if (_scanConfig.DisableScanQueue)
@@ -87,7 +86,7 @@ namespace PrineMex.Helper
                 {
                     // Target match ignores case. Only pending queued items count, not rows already
                     // in the database.
-                    if (_queue.Any(e => string.Equals(e.Target, myTarget, StringComparison.InvariantCultureIgnoreCase)))
+                    if (_queue.Any(e => string.Equals(e.Target, target, StringComparison.InvariantCultureIgnoreCase)))
                     {
                         return string.Empty;
                     }
@@ -100,7 +99,7 @@ namespace PrineMex.Helper
                             Action = ActionType.Insert,
                             Priority = priority,
                             ScanType = scanType,
-                            Target = myTarget,
+                            Target = target,
                             IpAddress = ipAddress
                         };
                         var inserted = Insert(newScan, sqlcon);
@@ -110,7 +109,7 @@ namespace PrineMex.Helper
             }
             catch (Exception ex)
             {
-                Logger.LogSection(LogSection.LEC_SERV_SECTION_SCAN_PROGRESS, LogLevel.LEC_SERV_LEVEL_ERROR, ex, $"Error adding new scan for target={myTarget} for scanType={scanType}");
+                Logger.LogSection(LogSection.LEC_SERV_SECTION_SCAN_PROGRESS, LogLevel.LEC_SERV_LEVEL_ERROR, ex, $"Error adding new scan for target={target} for scanType={scanType}");
                 throw;
             }
         }
@@ -121,8 +120,6 @@ namespace PrineMex.Helper
         /// </summary>
         public void UpdateScan(string target, string scanReference, ScanProgressType scanType)
         {
-            var myScanReference = scanReference;
-            var myTarget = target;
             try
             {
                 if (_scanConfig.DisableScanQueue)
@@ -133,10 +130,10 @@ namespace PrineMex.Helper
                 lock (_lock)
                 {
                     QueueItem existingItem = _queue.FirstOrDefault(e =>
-                        (!string.IsNullOrWhiteSpace(myScanReference) &&
-                         string.Equals(e.ScanReference, myScanReference, StringComparison.InvariantCultureIgnoreCase)) ||
-                        string.IsNullOrWhiteSpace(myScanReference) &&
-                        e.Target.Equals(myTarget, StringComparison.InvariantCultureIgnoreCase));
+                        (!string.IsNullOrWhiteSpace(scanReference) &&
+                         string.Equals(e.ScanReference, scanReference, StringComparison.InvariantCultureIgnoreCase)) ||
+                        string.IsNullOrWhiteSpace(scanReference) &&
+                        e.Target.Equals(target, StringComparison.InvariantCultureIgnoreCase));
                     // A pending item for the same scan just takes the new type and keeps its
                     // action. So a queued delete stays a delete.
                     if (existingItem != null)
@@ -149,8 +146,8 @@ namespace PrineMex.Helper
                     {
                         Action = ActionType.Update,
                         ScanType = scanType,
-                        ScanReference = myScanReference,
-                        Target = myTarget
+                        ScanReference = scanReference,
+                        Target = target
                     }, 0);
                 }
             }
@@ -166,22 +163,20 @@ namespace PrineMex.Helper
         /// </summary>
         public void DeleteScan(string scanReference, string target)
         {
-            var myScanReference = scanReference;
-            var myTarget = target;
             try
             {
                 if (_scanConfig.DisableScanQueue)
                 {
                     return;
                 }
-                Logger.LogSection(LogSection.LEC_SERV_SECTION_SCAN_PROGRESS, LogLevel.LEC_SERV_LEVEL_DEBUG, "About to delete scan for scan reference='" + myScanReference + "', target=" + myTarget);
+                Logger.LogSection(LogSection.LEC_SERV_SECTION_SCAN_PROGRESS, LogLevel.LEC_SERV_LEVEL_DEBUG, "About to delete scan for scan reference='" + scanReference + "', target=" + target);
                 lock (_lock)
                 {
                     QueueItem existingItem = _queue.FirstOrDefault(e =>
-                        (!string.IsNullOrWhiteSpace(myScanReference) &&
-                         string.Equals(e.ScanReference, myScanReference, StringComparison.InvariantCultureIgnoreCase)) ||
-                        string.IsNullOrWhiteSpace(myScanReference) &&
-                        e.Target.Equals(myTarget, StringComparison.InvariantCultureIgnoreCase));
+                        (!string.IsNullOrWhiteSpace(scanReference) &&
+                         string.Equals(e.ScanReference, scanReference, StringComparison.InvariantCultureIgnoreCase)) ||
+                        string.IsNullOrWhiteSpace(scanReference) &&
+                        e.Target.Equals(target, StringComparison.InvariantCultureIgnoreCase));
                     if (existingItem != null)
                     {
                         existingItem.Action = ActionType.Delete;
@@ -191,16 +186,16 @@ namespace PrineMex.Helper
                         _queue.Enqueue(new QueueItem
                         {
                             Action = ActionType.Delete,
-                            ScanReference = myScanReference,
-                            Target = myTarget
+                            ScanReference = scanReference,
+                            Target = target
                         }, 0);
                     }
                 }
-                Logger.LogSection(LogSection.LEC_SERV_SECTION_SCAN_PROGRESS, LogLevel.LEC_SERV_LEVEL_DEBUG, "Deleted scan for scan reference='" + myScanReference + "', target =" + myTarget);
+                Logger.LogSection(LogSection.LEC_SERV_SECTION_SCAN_PROGRESS, LogLevel.LEC_SERV_LEVEL_DEBUG, "Deleted scan for scan reference='" + scanReference + "', target =" + target);
             }
             catch (Exception ex)
             {
-                Logger.LogSection(LogSection.LEC_SERV_SECTION_SCAN_PROGRESS, LogLevel.LEC_SERV_LEVEL_ERROR, ex, $"Error deleting scan for scan reference='{myScanReference}', target=" + myTarget);
+                Logger.LogSection(LogSection.LEC_SERV_SECTION_SCAN_PROGRESS, LogLevel.LEC_SERV_LEVEL_ERROR, ex, $"Error deleting scan for scan reference='{scanReference}', target=" + target);
                 throw;
             }
         }
@@ -376,13 +371,13 @@ namespace PrineMex.Helper
                 _adsiScheduleScanning.Interrupt();
                 _performanceCounterScanning.Interrupt();
                 // Each wait queue is cleared under its own lock object, not _lock.
-                lock (((IPriorityQueue<ScanningAsset>)_computerWaitQueue).LockObject)
+                lock (_computerWaitQueue.LockObject)
                 {
-                    ((IPriorityQueue<ScanningAsset>)_computerWaitQueue).Clear();
+                    _computerWaitQueue.Clear();
                 }
-                lock (((IPriorityQueue<IpAddressToScan>)_ipWaitQueue).LockObject)
+                lock (_ipWaitQueue.LockObject)
                 {
-                    ((IPriorityQueue<IpAddressToScan>)_ipWaitQueue).Clear();
+                    _ipWaitQueue.Clear();
                 }
                 lock (_lock)
                 {
